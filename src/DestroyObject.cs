@@ -1,0 +1,17 @@
+[System.Serializable]
+public class DestroyObject : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.GameObject objectToDestroy;
+
+    /// <summary>
+    /// Each call destroys the assigned object; objectToDestroy must be set.
+    /// </summary>
+    public virtual void OnSignal()
+    {
+        Spawner.Destroy(objectToDestroy);
+    }
+
+    public virtual void Main()
+    {
+    }
+}

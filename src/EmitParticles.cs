@@ -1,0 +1,13 @@
+[System.Serializable]
+public class EmitParticles : UnityEngine.MonoBehaviour
+{
+    public virtual void OnSignal()
+    {
+        // Turns continuous emission on; nothing here turns it off again.
+        particleEmitter.emit = true;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

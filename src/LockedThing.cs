@@ -1,0 +1,31 @@
+using System;
+
+[System.Serializable]
+public class LockedThing : UnityEngine.MonoBehaviour
+{
+    public Lock[] locks;
+    public SignalSender conditionalSignal;
+
+    /// <summary>
+    /// Sends conditionalSignal only when every lock is open; with an empty locks array it always
+    /// sends.
+    /// </summary>
+    public virtual void OnSignal()
+    {
+        var anyLock = false;
+        var lockList = locks;
+        for (int i = 0, count = lockList.Length; i < count; ++i)
+        {
+            var currentLock = lockList[i];
+            if (currentLock.locked)
+                anyLock = true;
+        }
+
+        if (!anyLock)
+            conditionalSignal.SendSignals(this);
+    }
+
+    public virtual void Main()
+    {
+    }
+}

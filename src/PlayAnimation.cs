@@ -1,0 +1,20 @@
+[System.Serializable]
+public class PlayAnimation : UnityEngine.MonoBehaviour
+{
+    public string clip;
+
+    public PlayAnimation()
+    {
+        // Default name; set clip to an animation present on the Animation component.
+        clip = "MyAnimation";
+    }
+
+    public virtual void OnSignal()
+    {
+        animation.Play(clip);
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+
+[System.Serializable]
+[UnityEngine.RequireComponent(typeof(UnityEngine.AudioSource))]
+public class PlaySoundOnTrigger : UnityEngine.MonoBehaviour
+{
+    public bool onlyPlayOnce;
+    private bool playedOnce;
+
+    public PlaySoundOnTrigger()
+    {
+        onlyPlayOnce = true;
+    }
+
+    public virtual void OnTriggerEnter()
+    {
+        // Both flags must be set to skip; clearing onlyPlayOnce replays on every entry.
+        if (playedOnce && onlyPlayOnce) return;
+        audio.Play();
+        playedOnce = true;
+    }
+
+    public virtual void Main()
+    {
+    }
+}
