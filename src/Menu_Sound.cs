@@ -24,7 +24,7 @@ public class Menu_Sound : MonoBehaviour
 		}
 		// Any scene outside the menu set stops the music and re-arms it, so it starts again only
 		// on returning to MenuGF.
-		if (Application.loadedLevelName != "MenuGF" && Application.loadedLevelName != "MenuGF_Credits" && Application.loadedLevelName != "MenuGF_Identification" && Application.loadedLevelName != "MenuGF_Load" && Application.loadedLevelName != "MenuGF_Options" && Application.loadedLevelName != "MenuGF_Options_Controler" && Application.loadedLevelName != "MenuGF_Options_Sound" && Application.loadedLevelName != "MenuGF_Video" && Application.loadedLevelName != "MenuGF_Perfil") {
+		if (Application.loadedLevelName != "MenuGF" && Application.loadedLevelName != "MenuGF_Credits" && Application.loadedLevelName != "MenuGF_Identification" && Application.loadedLevelName != "MenuGF_Load" && Application.loadedLevelName != "MenuGF_Options" && Application.loadedLevelName != "MenuGF_Options_Controler" && Application.loadedLevelName != "MenuGF_Options_Sound" && Application.loadedLevelName != "MenuGF_Options_Video" && Application.loadedLevelName != "MenuGF_Perfil") {
 			audio.Stop();
 			acti = true;
 			Debug.Log("Entroooooooo");

@@ -191,7 +191,7 @@ public class Rolover_GameCamp : UnityEngine.MonoBehaviour
                         }
                     }
                 }
-                else if (UnityEngine.Event.current.type == UnityEngine.EventType.MouseMove) press = true;
+                else if (UnityEngine.Event.current.type == UnityEngine.EventType.KeyUp) press = true;
         }
 
         if (cont == 6)
@@ -351,7 +351,7 @@ public class Rolover_GameCamp : UnityEngine.MonoBehaviour
                     contVer = 1;
                     press1 = false;
                 }
-            else if (UnityEngine.Event.current.type == UnityEngine.EventType.MouseMove) press1 = true;
+            else if (UnityEngine.Event.current.type == UnityEngine.EventType.KeyUp) press1 = true;
             // Unlike the menu, this hover is not gated by mouseORtecl, so a pointer resting on a
             // dialog button keeps that choice over the arrow keys.
             if (new UnityEngine.Rect(200f, 300f, 188f, 32f).Contains(correctedMousePosition))
