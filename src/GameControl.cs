@@ -55,7 +55,7 @@ public class GameControl : MonoBehaviour
 		Camera.mainCamera.SendMessage("FadeIn",par);
 	}
 
-	public virtual void RegisterMenu (  GameObject pause ) {
+	public virtual void RegisterMenuPause (  GameObject pause ) {
 		menu = pause;
 	}
 
@@ -73,6 +73,13 @@ public class GameControl : MonoBehaviour
 		yield return new WaitForSeconds(1);
 		Destroy(player);
 		Application.LoadLevel(myScene);
+	}
+
+	/// <summary>
+	/// Goes through the level's loading screen, e.g. Nivel1 -> Loading_Nivel1.
+	/// </summary>
+	public virtual void RestartLevel ( string level ) {
+		StartCoroutine(LoadLevel("Loading_" + level));
 	}
 
 	public virtual int GetSelected (  ) {
