@@ -6,9 +6,9 @@ public class Mina : MonoBehaviour {
 	public virtual void OnTriggerEnter(Collider other)
     {
         float a = 1;
-        // Calls Apply_Damage with 1 on mina's DamageExplotion component by name; the mine then
+        // Calls Apply_Damage with 1 on mina's Damage_Fire component by name; the mine then
         // removes itself.
-        UnityScript.Lang.UnityRuntimeServices.Invoke(mina.GetComponent("DamageExplotion"), "Apply_Damage", new object[] { a }, typeof(MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke(mina.GetComponent("Damage_Fire"), "Apply_Damage", new object[] { a }, typeof(MonoBehaviour));
         Destroy(gameObject);
     }
 
