@@ -29,6 +29,7 @@ namespace UnityEngine
         internal object waitingFor;
         internal float resumeAt;
         internal bool done;
+        internal int frame; // the frame it last ran in: `yield return null` resumes in a later one
     }
 
     public static class Time
@@ -78,6 +79,7 @@ namespace UnityEngine
         internal static (string name, AsyncOperation op)? pendingLevel;
         private static bool mouseHeld;
         private static double realTime, gameTime, levelTime;
+        private static int frameNumber;
 
         public static void Reset()
         {
@@ -138,6 +140,7 @@ namespace UnityEngine
         public static void Frame()
         {
             // Kept in double so that 350 frames of 0.02 s make 7 s exactly.
+            frameNumber++;
             realTime += FrameLength;
             Time.realtimeSinceStartup = (float)realTime;
             Time.deltaTime = (float)FrameLength * Time.timeScale;
@@ -362,6 +365,7 @@ namespace UnityEngine
                 co.done = true;
                 return;
             }
+            co.frame = frameNumber;
             co.waitingFor = co.routine.Current;
             if (co.waitingFor is WaitForSeconds w) co.resumeAt = Time.time + w.seconds;
         }
@@ -371,7 +375,7 @@ namespace UnityEngine
             foreach (var co in coroutines.ToList())
             {
                 if (co.owner.destroyed || !co.owner.gameObject.active) { co.done = true; }
-                else if (co.waitingFor switch
+                else if (co.frame != frameNumber && co.waitingFor switch
                 {
                     WaitForSeconds _ => Time.time >= co.resumeAt,
                     AsyncOperation op => op.isDone,
