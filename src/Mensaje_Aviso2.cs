@@ -94,6 +94,7 @@ public class Mensaje_Aviso2 : MonoBehaviour
 				// timeScale persists across LoadLevel, so without this reset the reloaded scene
 				// would stay frozen.
 				Time.timeScale = 1f;
+				failed = false;
 			}
 		}
 		else
