@@ -108,7 +108,10 @@ public static class Levels
         radar.centerObject = player.transform;
         radar.checkObjectiveScript = true;
         radar.checkSupplyScript = true;
-        Camera().transform.parent = player.transform;
+        // The camera follows the player rather than hanging under it, so it outlives the player.
+        var follower = Camera().AddComponent<StaticFollower>();
+        follower.transform.position = new Vector3(0, 2, -55);
+        follower.target = player.transform;
         Make("Spawn", null, typeof(StartAnother));
         Make("Pause menu", null, typeof(AudioSource), typeof(Menu_Pausa));
         Make("Objectives", null, typeof(Panel)).GetComponent<Panel>().objetivos = new[]
