@@ -166,7 +166,7 @@ public class Relover_Acept : MonoBehaviour {
 			else
 				GUI.DrawTexture (new Rect (220, 131, 400, 398), perfil3);
 			
-			if (Input.GetMouseButtonUp (0) && new Rect (753, 263, 30, 35).Contains (correctedMousePosition) || e.keyCode == (KeyCode.Return) && Event.current.type == EventType.keyDown) {
+			if (e.type == EventType.MouseUp && new Rect (753, 263, 30, 35).Contains (correctedMousePosition) || e.keyCode == (KeyCode.Return) && Event.current.type == EventType.keyDown) {
 				// The profile moves back and wraps from 1 to 3; the image is redrawn right away so
 				// the new profile shows in this same frame.
 				if (cont == 1)
@@ -198,7 +198,7 @@ public class Relover_Acept : MonoBehaviour {
 			else
 				GUI.DrawTexture (new Rect (220, 131, 400, 398), perfil3);
 			
-			if (Input.GetMouseButtonUp (0) && new Rect (713, 263, 30, 35).Contains (correctedMousePosition) || e.keyCode == (KeyCode.Return) && Event.current.type == EventType.keyDown) {
+			if (e.type == EventType.MouseUp && new Rect (713, 263, 30, 35).Contains (correctedMousePosition) || e.keyCode == (KeyCode.Return) && Event.current.type == EventType.keyDown) {
 				// The profile moves forward and wraps from 3 to 1.
 				if (cont == 3)
 					cont = 1;

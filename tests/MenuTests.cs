@@ -73,9 +73,13 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void ProfileCancelAndEscapeReturnToTheMenu()
+    public void ProfileClicksStepOnceAndCancelAndEscapeReturnToTheMenu()
     {
         Load("MenuGF_Perfil");
+        ClickAt(728, 280);                      // next: one profile a click
+        Assert.True(Drawn("perfil2") && !Drawn("perfil3"));
+        ClickAt(768, 280);                      // back
+        Assert.True(Drawn("perfil1") && !Drawn("perfil3"));
         ClickAt(700, 225);
         Assert.Equal("MenuGF", Application.loadedLevelName);
         Assert.Contains("sound: MenuGF_Perfil", Engine.Happenings);
