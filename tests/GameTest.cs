@@ -41,6 +41,17 @@ public abstract class GameTest : IDisposable
         Engine.Frame();
     }
 
+    protected void Keys(params KeyCode[] keys)
+    {
+        foreach (var k in keys) host.Key(k);
+    }
+
+    protected void ClickAt(float x, float y)
+    {
+        host.Mouse(x, y);
+        host.Click();
+    }
+
     protected bool Drawn(string what) => Engine.Drawn.Any(d => d.What == what);
     protected Rect DrawnAt(string what) => Engine.Drawn.Last(d => d.What == what).Rect;
     protected bool Happened(string what) => Engine.Happenings.Contains(what);

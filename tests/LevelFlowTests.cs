@@ -25,11 +25,6 @@ public class LevelFlowTests : GameTest
 
     private static Texture2D Tex(string name) => new Texture2D(8, 8) { name = name };
 
-    private void Keys(params KeyCode[] keys)
-    {
-        foreach (var k in keys) host.Key(k);
-    }
-
     [Fact]
     public void PlayerGoesFromNameEntryThroughTheLevelAndExitsToTheMenu()
     {

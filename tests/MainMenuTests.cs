@@ -22,12 +22,6 @@ public class MainMenuTests : GameTest
         NoErrors();
     }
 
-    private void ClickAt(float x, float y)
-    {
-        host.Mouse(x, y);
-        host.Click();
-    }
-
     [Fact]
     public void ArrowsStepOverThreeWrapAndThePickedButtonBlinks()
     {

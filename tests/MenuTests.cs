@@ -14,12 +14,6 @@ public class MenuTests : GameTest
         File.WriteAllLines(Path.Combine(folder, "Save", "Save.xml"), lines);
     }
 
-    private void ClickAt(float x, float y)
-    {
-        host.Mouse(x, y);
-        host.Click();
-    }
-
     [Fact]
     public void IntroPlaysItsMovieThenOpensTheMenuAfterSevenRealSeconds()
     {

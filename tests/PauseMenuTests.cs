@@ -4,11 +4,6 @@ using Xunit;
 
 public class PauseMenuTests : GameTest
 {
-    private void Keys(params KeyCode[] keys)
-    {
-        foreach (var k in keys) host.Key(k);
-    }
-
     [Fact]
     public void EscapePausesTheLevelAndContinueEscapeOrCancelledExitGoBack()
     {
