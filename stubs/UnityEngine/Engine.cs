@@ -139,8 +139,8 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            // Kept in double so that 350 frames of 0.02 s make 7 s exactly.
             frameNumber++;
+            // Kept in double so that 350 frames of 0.02 s make 7 s exactly.
             realTime += FrameLength;
             Time.realtimeSinceStartup = (float)realTime;
             Time.deltaTime = (float)FrameLength * Time.timeScale;
