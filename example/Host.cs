@@ -17,24 +17,19 @@ public class Host
         Engine.LoadLevel("Intro");
     }
 
-    public void Key(KeyCode key)
+    // A key press and its release, a frame each.
+    public void Key(KeyCode key, char character = '\0')
     {
-        Engine.Key(key, EventType.KeyDown);
+        Engine.Key(key, EventType.KeyDown, character);
         Engine.Frame();
-        Engine.Key(key, EventType.KeyUp);
+        Engine.Key(key, EventType.KeyUp, character);
         Engine.Frame();
     }
 
     public void Type(string text)
     {
         foreach (char c in text)
-        {
-            var key = char.IsLetterOrDigit(c) || c == ' ' ? (KeyCode)char.ToLowerInvariant(c) : KeyCode.None;
-            Engine.Key(key, EventType.KeyDown, c);
-            Engine.Frame();
-            Engine.Key(key, EventType.KeyUp, c);
-            Engine.Frame();
-        }
+            Key(char.IsLetterOrDigit(c) || c == ' ' ? (KeyCode)char.ToLowerInvariant(c) : KeyCode.None, c);
     }
 
     public void Mouse(float x, float y)

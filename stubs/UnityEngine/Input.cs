@@ -31,8 +31,6 @@ namespace UnityEngine
         public static Event current { get; internal set; }
 
         public bool functionKey => keyCode == KeyCode.Backspace || keyCode >= KeyCode.UpArrow;
-        public bool isKey => type == EventType.KeyDown || type == EventType.KeyUp;
-        public bool isMouse => type == EventType.MouseDown || type == EventType.MouseUp || type == EventType.MouseDrag;
     }
 
     public static class Input

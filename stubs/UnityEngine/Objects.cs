@@ -67,8 +67,6 @@ namespace UnityEngine
         private bool activeSelf = true;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
