@@ -39,7 +39,7 @@ public class Damage_Life : MonoBehaviour
 				// distance 2.5 gives 50; beyond the radius it is 0.
 				float hurtAmount = 1f - Mathf.Clamp01(distance / explosionRadius);
 				hurtAmount *= explosionDamage;
-				hit.SendMessageUpwards("ApplyDamage", hurtAmount, SendMessageOptions.DontRequireReceiver);
+				hit.SendMessageUpwards("Apply_Damage", hurtAmount, SendMessageOptions.DontRequireReceiver);
 				// Cleared only inside the loop, so with nothing in range the pulse stays armed
 				// into later frames.
 				danno = false;

@@ -1,15 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
-
-// A level's damage receiver (a health script, not part of this project).
-public class Hurt : MonoBehaviour
-{
-    public List<float> taken = new List<float>();
-    public void ApplyDamage(float amount) => taken.Add(amount);
-}
 
 public class LevelObjectsTests : GameTest
 {
@@ -372,16 +364,18 @@ public class LevelObjectsTests : GameTest
     [Fact]
     public void DamagePulsesFallWithDistanceAndAMineWrecksItsTarget()
     {
-        Hurt near = null, far = null, outside = null;
+        Damage_Fire near = null, far = null, outside = null;
         GameObject mine = null, warehouse = null;
         LoadWith(() =>
         {
             var fire = Put("Fire", 50, 0, 0, typeof(Damage_Life)).GetComponent<Damage_Life>();
             fire.time = 1;
-            near = Put("Near", 52, 0, 0, typeof(SphereCollider), typeof(Hurt)).GetComponent<Hurt>();
-            far = Put("Far", 53.5f, 0, 0, typeof(Hurt)).GetComponent<Hurt>();
+            var smoke = Put("Smoke", 0, -100, 0, typeof(Rigidbody)).GetComponent<Rigidbody>();
+            near = Put("Near", 52, 0, 0, typeof(SphereCollider), typeof(Damage_Fire)).GetComponent<Damage_Fire>();
+            far = Put("Far", 53.5f, 0, 0, typeof(Damage_Fire)).GetComponent<Damage_Fire>();
             Put("Body", 53.5f, 0, 0, typeof(SphereCollider)).transform.parent = far.transform;
-            outside = Put("Outside", 58, 0, 0, typeof(SphereCollider), typeof(Hurt)).GetComponent<Hurt>();
+            outside = Put("Outside", 58, 0, 0, typeof(SphereCollider), typeof(Damage_Fire)).GetComponent<Damage_Fire>();
+            foreach (var target in new[] { near, far, outside }) { target.hitPoints = 100; target.deadReplacement = smoke; }
             warehouse = Put("Warehouse", 5, 0, 20, typeof(Damage_Fire));
             warehouse.GetComponent<Damage_Fire>().deadReplacement = Put("Ruins", 0, -100, 0, typeof(Rigidbody)).GetComponent<Rigidbody>();
             mine = Put("Mine", 0, 0, 10, typeof(SphereCollider), typeof(Mina));
@@ -389,13 +383,17 @@ public class LevelObjectsTests : GameTest
             mine.GetComponent<Mina>().mina = warehouse;
         });
         host.Wait(0.9f);
-        Assert.Empty(near.taken);
+        Assert.Equal(100f, near.hitPoints);
         host.Wait(0.2f);
-        Assert.Equal(70f, Assert.Single(near.taken), 3); // 1.5 from the bounds of a radius of 5
-        Assert.Equal(40f, Assert.Single(far.taken), 3); // 3 away, heard by the collider's parent
+        Assert.Equal(30f, near.hitPoints, 3); // 1.5 from the bounds of a radius of 5 takes 70
+        Assert.Equal(60f, far.hitPoints, 3); // 3 away takes 40, heard by the collider's parent
         host.Wait(1f);
-        Assert.Equal(2, near.taken.Count);
-        Assert.Empty(outside.taken);
+        Assert.False(near); // the second pulse brings it below zero
+        var smokes = Engine.LiveObjects().Where(g => g.name == "Smoke").Select(g => g.transform.position).ToList();
+        Assert.Equal(2, smokes.Count);
+        Near(smokes[1], 52, 0, 0);
+        Assert.Equal(20f, far.hitPoints, 3);
+        Assert.Equal(100f, outside.hitPoints);
 
         host.Move(0, 0, 10);
         Assert.False(warehouse || mine);
