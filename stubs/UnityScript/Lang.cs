@@ -54,8 +54,7 @@ namespace UnityScript.Lang
                 .FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length);
             if (method == null) throw new MissingMethodException(target.GetType().Name, name);
             var parameters = method.GetParameters();
-            var converted = args.Select((a, i) => a is IConvertible && parameters[i].ParameterType.IsPrimitive
-                ? Convert.ChangeType(a, parameters[i].ParameterType) : a).ToArray();
+            var converted = args.Select((a, i) => UnityEngine.Serializer.Convert(a, parameters[i].ParameterType)).ToArray();
             return method.Invoke(target, converted);
         }
     }
