@@ -52,7 +52,7 @@ public class Avion : MonoBehaviour {
 			pos.x=49.3738f;
 			this.transform.localPosition=pos;
 			Quaternion rot=this.transform.rotation;
-			rot.y=180;
+			rot=Quaternion.Euler(0,180,0);
 			this.transform.rotation=rot;
 			pos=this.transform.localPosition;
 			pos.z=pos.z - speed*Time.deltaTime;
@@ -67,7 +67,7 @@ public class Avion : MonoBehaviour {
 			pos.x=29.3738f;
 			this.transform.localPosition=pos;
 			Quaternion rot=this.transform.rotation;
-			rot.y=0;
+			rot=Quaternion.identity;
 			this.transform.rotation=rot;
 			// act makes the next frame restart the cycle clock.
 			count=1;dife=true;act=true;

@@ -19,7 +19,7 @@ public float hitPoints = 1.0f;
    /// </summary>
    public virtual void Apply_Damage(float damage){
    hitPoints -= damage;
-   if(hitPoints <= 0 )
+   if(hitPoints <= 0 && hitPoints + damage > 0)
       ChangeWarehouse();
    }
 

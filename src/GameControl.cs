@@ -132,31 +132,31 @@ public class GameControl : MonoBehaviour
 		if (level1)
 		{
 			level1 = false;
-			Destroy(myLoad);
+			Destroy(myLoad.gameObject);
 			StartFade();
 		}
 		if (level2)
 		{
 			level2 = false;
-			Destroy(myLoad);
+			Destroy(myLoad.gameObject);
 			StartFade();
 		}
 		if (level3)
 		{
 			level3 = false;
-			Destroy(myLoad);
+			Destroy(myLoad.gameObject);
 			StartFade();
 		}
 		if (level4)
 		{
 			level4 = false;
-			Destroy(myLoad);
+			Destroy(myLoad.gameObject);
 			StartFade();
 		}
 		if (level5)
 		{
 			level5 = false;
-			Destroy(myLoad);
+			Destroy(myLoad.gameObject);
 			StartFade();
 		}
 	}

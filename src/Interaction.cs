@@ -17,7 +17,7 @@ public class Interaction : MonoBehaviour
 		// Casts 5 units along this object's forward axis; a miss hides the label.
 		if (Physics.Raycast(transform.position, direction, out hit, 5f))
 		{
-			if (hit.transform.tag == "Pickup")
+			if (hit.transform.tag == _tag)
 			{
 				// Text is set only when the label is shown, not on every frame the ray stays on a
 				// pickup.

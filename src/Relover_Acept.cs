@@ -40,9 +40,9 @@ public class Relover_Acept : MonoBehaviour {
 		    			
 		correctedMousePosition = new Vector2 (Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 		if (mouseORtecl == false)
-			if(new Rect(668, 173, 188, 32).Contains (correctedMousePosition)) 
+			if(new Rect(648, 173, 188, 32).Contains (correctedMousePosition)) 
 			    contVer = 1;
-			else if(new Rect(665, 214, 188, 32).Contains (correctedMousePosition)) 
+			else if(new Rect(648, 214, 188, 32).Contains (correctedMousePosition)) 
 			    contVer = 2;
 			else if(new Rect(753, 263, 30, 35).Contains (correctedMousePosition)) 
 			    contVer = 4;
@@ -117,7 +117,7 @@ public class Relover_Acept : MonoBehaviour {
 			// Enter on key down activates whichever element is focused, no matter where the mouse
 			// is. cont holds the chosen profile, 1 to 3, and is passed on before the scene
 			// changes.
-			if (Input.GetMouseButtonUp (0) && new Rect (668, 173, 188, 32).Contains (correctedMousePosition) || e.keyCode == (KeyCode.Return) && Event.current.type == EventType.keyDown) {
+			if (Input.GetMouseButtonUp (0) && new Rect (648, 173, 188, 32).Contains (correctedMousePosition) || e.keyCode == (KeyCode.Return) && Event.current.type == EventType.keyDown) {
 				myGame.CanPlayer(cont);
 				Application.LoadLevel("MenuGF_Identification");
 			}

@@ -140,7 +140,7 @@ bool gi =true;
 			GUI.DrawTexture(new Rect(320, 325, 188, 32),control1);
 			// Because && binds tighter than ||, Return picks the current entry whether or not the
 			// mouse is over it.
-			if(Input.GetMouseButtonUp(0) && new Rect(320, 480, 188, 32).Contains(correctedMousePosition) || e.keyCode==KeyCode.Return && Event.current.type == EventType.KeyDown)
+			if(Input.GetMouseButtonUp(0) && new Rect(320, 485, 188, 32).Contains(correctedMousePosition) || e.keyCode==KeyCode.Return && Event.current.type == EventType.KeyDown)
 				Application.LoadLevel("MenuGF");
 		}else if(contVer == 2)
 		{
@@ -155,7 +155,7 @@ bool gi =true;
 			GUI.DrawTexture(new Rect(320, 485, 188, 32),back1);
 			GUI.DrawTexture(new Rect(320, 245, 188, 32),sound1);
 			GUI.DrawTexture(new Rect(320, 325, 188, 32),control1);
-			if(Input.GetMouseButtonUp(0) && new Rect(320, 285, 162, 32).Contains(correctedMousePosition) || e.keyCode==KeyCode.Return && Event.current.type == EventType.KeyDown)
+			if(Input.GetMouseButtonUp(0) && new Rect(320, 285, 188, 32).Contains(correctedMousePosition) || e.keyCode==KeyCode.Return && Event.current.type == EventType.KeyDown)
 				Application.LoadLevel("MenuGF_Options_Video");
 		}else if(contVer == 1)
 		{
