@@ -46,10 +46,10 @@ public class Avion2 : MonoBehaviour {
 			    {
 				    if(Time.timeSinceLevelLoad>time+16.1957f&&Time.timeSinceLevelLoad<time+17.7957f)
 				    {
-					    // Height moves 1 unit per frame, not per second, so the depth of the dip
-					    // follows the frame rate.
+					    // Height moves at the plane's speed per second, so the depth of the dip is
+					    // the same at any frame rate.
 					    Vector3 wpos=this.transform.position;
-					    wpos.y=wpos.y-1;
+					    wpos.y=wpos.y - speed*Time.deltaTime;
 					    this.transform.position=wpos;
 					    this.transform.eulerAngles=new Vector3(27,0,0);
 					    Vector3 lpos=this.transform.localPosition;
@@ -64,7 +64,7 @@ public class Avion2 : MonoBehaviour {
 					    if(Time.timeSinceLevelLoad<time+21.2361f&&Time.timeSinceLevelLoad>=time+20.2361f)
 					    {
 						    Vector3 wpos=this.transform.position;
-						    wpos.y=wpos.y+1;
+						    wpos.y=wpos.y + speed*Time.deltaTime;
 						    this.transform.position=wpos;
 						    this.transform.eulerAngles=new Vector3(-27,0,0);
 					    }
@@ -87,7 +87,7 @@ public class Avion2 : MonoBehaviour {
 				    if(Time.timeSinceLevelLoad>time+38.1957f&&Time.timeSinceLevelLoad<time+39.7957f)
 				    {
 					    Vector3 wpos=this.transform.position;
-					    wpos.y=wpos.y-1;
+					    wpos.y=wpos.y - speed*Time.deltaTime;
 					    this.transform.position=wpos;
 					    this.transform.eulerAngles=new Vector3(27,180,0);
 				    }
@@ -97,7 +97,7 @@ public class Avion2 : MonoBehaviour {
 					    if(Time.timeSinceLevelLoad<time+43.2361f && Time.timeSinceLevelLoad>=time+42.2361f)
 					    {
 						    Vector3 wpos=this.transform.position;
-						    wpos.y=wpos.y+1;
+						    wpos.y=wpos.y + speed*Time.deltaTime;
 						    this.transform.position=wpos;
 						    this.transform.eulerAngles=new Vector3(-27,180,0);
 					    }
@@ -111,7 +111,7 @@ public class Avion2 : MonoBehaviour {
 						    lpos.x=30.3738f;
 						    this.transform.localPosition=lpos;
 						    Quaternion rot=this.transform.rotation;
-						    rot.y=180;
+						    rot=Quaternion.Euler(0,180,0);
 						    this.transform.rotation=rot;
 						    if(dos)
 						    {
@@ -135,7 +135,7 @@ public class Avion2 : MonoBehaviour {
 			pos.x=49.3738f;
 			this.transform.localPosition=pos;
 			Quaternion rot=this.transform.rotation;
-			rot.y=0;
+			rot=Quaternion.identity;
 			this.transform.rotation=rot;
 			Vector3 wpos=this.transform.position;
 			wpos.y=88.71473f;

@@ -157,9 +157,8 @@ public class Cargar : MonoBehaviour
 			int forI = 0;
 			string st = string.Empty;
 			
-			// Stops only on a line exactly equal to "</Datos>"; if the file lacks that line,
-			// ReadLine returns null and stringRaw.Length throws.
-			while(stringRaw != "</Datos>")
+			// Stops on a line exactly equal to "</Datos>", or at the end of a file that lacks it.
+			while(stringRaw != "</Datos>" && !r.EndOfStream)
 			{
 				stringRaw = r.ReadLine ();
 				cont += stringRaw.Length;

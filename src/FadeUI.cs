@@ -12,14 +12,13 @@ public class FadeUI : MonoBehaviour
 
 	public FadeUI ()
 	{
-		// Placed just right of screen centre with its top 10 px above it; computed once when the
-		// component is constructed.
-		rectLabel = new Rect(Screen.width/2 + 20,Screen.height/2 - 10,200,120);
 	}
 
 	public virtual void Start ()
 	{
-
+		// Placed just right of screen centre with its top 10 px above it; computed once when the
+		// component starts (the engine allows no Screen query in a constructor).
+		rectLabel = new Rect(Screen.width/2 + 20,Screen.height/2 - 10,200,120);
 	}
 
 	public virtual void OnGUI ()

@@ -64,6 +64,8 @@ public class Mensaje_Aviso2 : MonoBehaviour
 
 	public float dist;
 
+	private UnityScript.Lang.Array pausedSources = new UnityScript.Lang.Array();
+
 	public Mensaje_Aviso2()
 	{
 		nivel = string.Empty;
@@ -129,18 +131,29 @@ public class Mensaje_Aviso2 : MonoBehaviour
 					timeCont = true;
 				}
 				// Every enabled AudioSource is paused on each GUI pass while the warning condition
-				// holds.
+				// holds; the ones that were playing are kept to be resumed.
 				object[] sources = (AudioSource[])UnityEngine.Object.FindObjectsOfType(typeof(AudioSource));
-				UnityScript.Lang.Array pausedSources = new UnityScript.Lang.Array(new object[1] { typeof(AudioSource) });
 				int count = sources.Length;
 				for (int i = 0; i < count; i = checked(i + 1))
 				{
 					if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(sources[i], "enabled")))
 					{
+						if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(sources[i], "isPlaying")))
+						{
+							pausedSources.Add(sources[i]);
+						}
 						UnityRuntimeServices.Invoke(sources[i], "Pause", new object[0], typeof(MonoBehaviour));
-						pausedSources.Add(sources[i]);
 					}
 				}
+			}
+			else if (!failed && pausedSources.length > 0)
+			{
+				// Leaving the warning radius resumes the sources it paused.
+				foreach (object source in pausedSources)
+				{
+					UnityRuntimeServices.Invoke(source, "Play", new object[0], typeof(MonoBehaviour));
+				}
+				pausedSources = new UnityScript.Lang.Array();
 			}
 			if (failed == flag)
 			{

@@ -277,13 +277,13 @@ public class Menu_Pausa : MonoBehaviour
                     enterUp = true;
                     paused = true;
                     Pause(paused);
-                    // Only enabled sources are paused and recorded. Sources added later while
-                    // paused are not touched.
+                    // Only enabled sources that are playing are paused and recorded, so that resuming
+                    // plays them alone. Sources added later while paused are not touched.
                     AudioSource[] sources = (AudioSource[])Object.FindObjectsOfType(typeof(AudioSource));
-                    audio_Source_Component = new Array(typeof(AudioSource));
+                    audio_Source_Component = new Array();
                     for (int i = 0; i < sources.Length; i++)
                     {
-                        if (sources[i].enabled)
+                        if (sources[i].enabled && sources[i].isPlaying)
                         {
                             sources[i].Pause();
                             audio_Source_Component.Add(sources[i]);
@@ -336,12 +336,11 @@ public class Menu_Pausa : MonoBehaviour
                     Screen.showCursor = false;
                     paused = false;
                     Pause(paused);
-                    AudioSource[] sources = (AudioSource[])Object.FindObjectsOfType(typeof(AudioSource));
-                    for (int j = 0; j < sources.Length; j++)
+                    foreach (AudioSource source in audio_Source_Component)
                     {
-                        if (sources[j].enabled)
+                        if (source.enabled)
                         {
-                            sources[j].Play();
+                            source.Play();
                         }
                     }
                 }
@@ -475,12 +474,11 @@ public class Menu_Pausa : MonoBehaviour
                         Screen.showCursor = false;
                         paused = false;
                         Pause(paused);
-                        AudioSource[] sources = (AudioSource[])Object.FindObjectsOfType(typeof(AudioSource));
-                        for (int k = 0; k < sources.Length; k++)
+                        foreach (AudioSource source in audio_Source_Component)
                         {
-                            if (sources[k].enabled)
+                            if (source.enabled)
                             {
-                                sources[k].Play();
+                                source.Play();
                             }
                         }
                     }
@@ -1278,9 +1276,9 @@ public class Menu_Pausa : MonoBehaviour
             int count = 0;
             string line = string.Empty;
             int column = 0;
-            // The loop stops only when it reads a line equal to "</Datos>". ReadLine returns null
-            // at the end of the file, so the file must contain that closing line exactly.
-            while (line != "</Datos>")
+            // The loop stops when it reads a line equal to "</Datos>", or at the end of a file
+            // that lacks that closing line.
+            while (line != "</Datos>" && !streamReader.EndOfStream)
             {
                 line = streamReader.ReadLine();
                 // readLength adds up the lengths of every line read so far. Lines are skipped
@@ -2514,7 +2512,7 @@ public class Menu_Pausa : MonoBehaviour
                 }
                 else
                 {
-                    GUI.DrawTexture(new Rect(440f, 350f, 188f, 32f), cancel2);
+                    GUI.DrawTexture(new Rect(400f, 350f, 188f, 32f), cancelar2);
                     timeCont = true;
                 }
                 if (leng > 0)
@@ -2570,7 +2568,7 @@ public class Menu_Pausa : MonoBehaviour
             int count = 0;
             string line = string.Empty;
             int column = 0;
-            while (line != "</Datos>")
+            while (line != "</Datos>" && !streamReader2.EndOfStream)
             {
                 line = streamReader2.ReadLine();
                 readLength += line.Length;
@@ -3475,7 +3473,7 @@ public class Menu_Pausa : MonoBehaviour
     }
 
     /// <summary>
-    /// Backspace, which Unity reports as a function key, sets press to true. Every other key sets
+    /// Backspace, which Unity reports as a function key, sets press2 to true. Every other key sets
     /// it to false.
     /// </summary>
     public virtual void KeyPress()
@@ -3485,16 +3483,16 @@ public class Menu_Pausa : MonoBehaviour
         {
             if (current.keyCode == KeyCode.Backspace)
             {
-                press = true;
+                press2 = true;
             }
             else
             {
-                press = false;
+                press2 = false;
             }
         }
         else
         {
-            press = false;
+            press2 = false;
         }
     }
 
@@ -3508,7 +3506,7 @@ public class Menu_Pausa : MonoBehaviour
         int readLength = 0;
         int count = 0;
         string text = string.Empty;
-        while (text != "</Datos>")
+        while (text != "</Datos>" && !streamReader.EndOfStream)
         {
             text = streamReader.ReadLine();
             readLength += text.Length;
@@ -3589,7 +3587,7 @@ public class Menu_Pausa : MonoBehaviour
         int readLength = 0;
         int count = 0;
         string text = string.Empty;
-        while (text != "</Datos>")
+        while (text != "</Datos>" && !streamReader.EndOfStream)
         {
             text = streamReader.ReadLine();
             readLength += text.Length;
@@ -3619,8 +3617,12 @@ public class Menu_Pausa : MonoBehaviour
         streamWriter.Close();
         porDelete = new Array();
         contS = 0;
-        // range drops by one slot to follow the shorter list. When range was 0, it becomes −3.
-        range -= 3;
+        // range drops by one slot to follow the shorter list, unless the list already shows from
+        // the top.
+        if (range > 0)
+        {
+            range -= 3;
+        }
         // The hovered row moves up one when the delete button has focus, so that it does not point
         // past the shortened list.
         if (contVerF > 1)

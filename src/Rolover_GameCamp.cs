@@ -125,6 +125,7 @@ public class Rolover_GameCamp : UnityEngine.MonoBehaviour
         {
             // Hover applies only while the pointer moves, so a resting pointer does not undo
             // arrow-key choices. These rectangles must match the drawn buttons below.
+            if (mouseORtecl == false) vsclick = 0;
             if (mouseORtecl == false)
                 if (new UnityEngine.Rect(582f, 405f, 188f, 32f).Contains(correctedMousePosition))
                     cont = 6;
@@ -135,8 +136,8 @@ public class Rolover_GameCamp : UnityEngine.MonoBehaviour
                 else if (new UnityEngine.Rect(538f, 253f, 188f, 32f).Contains(correctedMousePosition))
                 {
                     cont = 1;
-                    // The profile click test reads this flag instead of its rectangle; only
-                    // cancelling the exit dialog clears it.
+                    // The profile click test reads this flag instead of its rectangle; moving the
+                    // pointer off the button or cancelling the exit dialog clears it.
                     vsclick = 1;
                 }
                 else if (new UnityEngine.Rect(570f, 292f, 188f, 32f).Contains(correctedMousePosition)) cont = 2;

@@ -33,6 +33,17 @@ public abstract class GameTest : IDisposable
 
     protected string SaveFile => File.ReadAllText(Path.Combine(folder, "Save", "Save.xml"));
 
+    // Saves as Menu_Pausa.Guardar writes them: name, level, date per save inside <Datos><User>.
+    protected void WriteSaves(params (string name, string level, string date)[] saves) => WriteSaves(true, saves);
+
+    protected void WriteSaves(bool closed, params (string name, string level, string date)[] saves)
+    {
+        var lines = new[] { "<Datos>", "<User>" }
+            .Concat(saves.SelectMany(s => new[] { $"<Nombre>{s.name}</Nombre>", $"<Nivel>{s.level}</Nivel>", $"<Fecha>{s.date}</Fecha>" }))
+            .Concat(closed ? new[] { "</User>", "</Datos>" } : new string[0]);
+        File.WriteAllLines(Path.Combine(folder, "Save", "Save.xml"), lines);
+    }
+
     // Loads a level through the game's own call, then runs its first frame.
     protected void Load(string level)
     {

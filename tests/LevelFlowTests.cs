@@ -292,6 +292,8 @@ public class LevelFlowTests : GameTest
         var seen = Frames("alert", 1.5f);
         Assert.True(seen.Contains(true) && seen.Contains(false));
         Assert.False(music.isPlaying);
+        host.Move(0, 0, 15);
+        Assert.True(music.isPlaying);
         host.Move(0, 0, 29.5f);
         Assert.True(Drawn("failed") && Time.timeScale == 0f);
         Engine.Happenings.Clear();

@@ -227,16 +227,16 @@ public class LevelObjectsTests : GameTest
         host.Wait(1f);
         host.Key(KeyCode.Return); // the level's message
 
-        host.Wait(11.7f); // 17 s: nose down, sinking a unit a frame, holding z
+        host.Wait(11.7f); // 17 s: nose down, sinking at its speed, holding z
         Vector3 before = plane.transform.position;
         Engine.Frame();
         Assert.Equal(27f, plane.transform.eulerAngles.x, 1);
-        Near(plane.transform.position, 0, before.y - 1, before.z);
+        Near(plane.transform.position, 0, before.y - 0.2f, before.z);
         host.Wait(3.6f); // 20.7 s: nose up, rising
         before = plane.transform.position;
         Engine.Frame();
         Assert.Equal(333f, plane.transform.eulerAngles.x, 1);
-        Assert.Equal(before.y + 1, plane.transform.position.y, 2);
+        Assert.Equal(before.y + 0.2f, plane.transform.position.y, 2);
         host.Wait(2f); // 22.7 s: back in the return lane at the start height
         before = plane.transform.position;
         Engine.Frame();

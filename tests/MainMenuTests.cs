@@ -51,7 +51,9 @@ public class MainMenuTests : GameTest
     public void ClickOnAButtonPlaysTheClickAndOpensItsScreen()
     {
         host.Key(KeyCode.Escape);
+        host.Mouse(600, 265);                   // over profile, then off it
         ClickAt(100, 100);
+        Assert.Equal("MenuGF", Application.loadedLevelName);
         Assert.DoesNotContain("sound: MenuGF", Engine.Happenings);
         foreach (var (x, y, level) in new[] { (600, 265, "MenuGF_Perfil"), (620, 305, "MenuGF_Load"), (650, 345, "MenuGF_Options"), (650, 380, "MenuGF_Credits") })
         {

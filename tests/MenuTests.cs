@@ -5,15 +5,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-    // Saves as Menu_Pausa.Guardar writes them: name, level, date per save inside <Datos><User>.
-    private void WriteSaves(params (string name, string level, string date)[] saves)
-    {
-        var lines = new[] { "<Datos>", "<User>" }
-            .Concat(saves.SelectMany(s => new[] { $"<Nombre>{s.name}</Nombre>", $"<Nivel>{s.level}</Nivel>", $"<Fecha>{s.date}</Fecha>" }))
-            .Concat(new[] { "</User>", "</Datos>" });
-        File.WriteAllLines(Path.Combine(folder, "Save", "Save.xml"), lines);
-    }
-
     [Fact]
     public void IntroPlaysItsMovieThenOpensTheMenuAfterSevenRealSeconds()
     {
@@ -137,6 +128,10 @@ public class MenuTests : GameTest
     [Fact]
     public void LoadListsTheSavesAndLoadsThePickedOnesLevel()
     {
+        WriteSaves(false, ("Eva", "Nivel1", "d1"));  // no closing lines
+        Load("MenuGF_Load");
+        Assert.True(Drawn("Eva"));
+
         WriteSaves(("Ana", "Nivel2", "01/02/2026 10:00:00"), ("Luis", "Nivel1", "03/04/2026 11:30:00"));
         Load("MenuGF");
         host.Key(KeyCode.DownArrow);
@@ -153,6 +148,7 @@ public class MenuTests : GameTest
         ClickAt(300, 215);                      // second row
         ClickAt(200, 505);
         Assert.Equal("Loading_Nivel1", Application.loadedLevelName);
+
         NoErrors();
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -9,11 +10,12 @@ public class PauseMenuTests : GameTest
     {
         Load("Nivel1");
         var sound = Find<Menu_Pausa>().audio;
+        var idle = Levels.Make("Idle", null, typeof(AudioSource)).GetComponent<AudioSource>();
         Assert.True(sound.isPlaying);
         host.Key(KeyCode.Escape);
         Assert.True(Drawn("pausaBackground") && Time.timeScale == 0f && !sound.isPlaying);
         host.Key(KeyCode.Return);
-        Assert.True(!Drawn("pausaBackground") && Time.timeScale == 1f && sound.isPlaying);
+        Assert.True(!Drawn("pausaBackground") && Time.timeScale == 1f && sound.isPlaying && !idle.isPlaying);
 
         Keys(KeyCode.Escape, KeyCode.UpArrow, KeyCode.Return);
         Assert.True(Drawn("exitsBackground") && Drawn("cancelar2"));
@@ -21,7 +23,7 @@ public class PauseMenuTests : GameTest
         Assert.True(Drawn("pausaBackground") && !Drawn("exitsBackground"));
         Assert.Equal("Nivel1", Application.loadedLevelName);
         host.Key(KeyCode.Escape);
-        Assert.True(!Drawn("pausaBackground") && Time.timeScale == 1f && sound.isPlaying);
+        Assert.True(!Drawn("pausaBackground") && Time.timeScale == 1f && sound.isPlaying && !idle.isPlaying);
         NoErrors();
     }
 
@@ -62,7 +64,12 @@ public class PauseMenuTests : GameTest
         Load("Nivel1");
         string shipped = SaveFile;
         Keys(KeyCode.Escape, KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.Return, KeyCode.Return);
-        host.Type("A");
+        var menu = Find<Menu_Pausa>();
+        host.Type(new string('x', 35));
+        Assert.Equal(31, menu.textFieldString.Length);
+        host.Key(KeyCode.Backspace);
+        Assert.Equal(30, menu.textFieldString.Length);
+        for (int i = 0; i < 29; i++) host.Key(KeyCode.Backspace);
         Keys(KeyCode.DownArrow, KeyCode.Backspace, KeyCode.Return);
         Assert.True(Drawn("background_load_name") && Drawn("guardarBlock"));
         Assert.Equal(shipped, SaveFile);
@@ -86,6 +93,21 @@ public class PauseMenuTests : GameTest
         host.Mouse(400, 490);
         host.Click();
         Assert.Equal(onlyAna, SaveFile);
+
+        // Twelve saves shown from the top: deleting one keeps the list at the top
+        WriteSaves(Enumerable.Range(1, 12).Select(i => ("S" + i, "Nivel1", "d" + i)).ToArray());
+        Engine.Frame();
+        Rect top = DrawnAt("S1");
+        foreach (var (y, gone) in new[] { (160, "S1"), (190, "S3") })
+        {
+            host.Mouse(200, y);
+            host.Click();
+            host.Mouse(400, 490);
+            host.Click();
+            Assert.DoesNotContain($"<Nombre>{gone}</Nombre>", SaveFile);
+            Assert.Equal(top, DrawnAt("S2"));
+        }
+        Assert.Contains("<Nombre>S4</Nombre>", SaveFile);
         NoErrors();
     }
 }
