@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -148,7 +147,6 @@ public class MenuTests : GameTest
         ClickAt(300, 215);                      // second row
         ClickAt(200, 505);
         Assert.Equal("Loading_Nivel1", Application.loadedLevelName);
-
         NoErrors();
     }
 
