@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 /// <summary>
 /// Counts unpaused seconds until time_sec, then shows the full-screen message and freezes play
@@ -42,8 +40,7 @@ public class Mensaje1_nivel_1 : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
-		if (paused == flag)
+		if (paused)
 		{
 			Event current = Event.current;
 			if (current.keyCode == KeyCode.Return && Event.current.type == EventType.KeyDown)
@@ -51,32 +48,32 @@ public class Mensaje1_nivel_1 : MonoBehaviour
 				paused = false;
 				// Called with false, this restores timeScale to 1 and destroys the object, so the
 				// message appears only once.
-				AA(paused);
+				Pause(paused);
 			}
 		}
-		if (ss == flag)
+		if (ss)
 		{
 			GUI.DrawTexture(new Rect(0f, 0f, 800f, 600f), menssage);
 			if (!paused)
 			{
-				// Setting paused before calling AA stops later OnGUI passes from freezing time
+				// Setting paused before calling Pause stops later OnGUI passes from freezing time
 				// again on every frame.
 				paused = true;
-				AA(paused);
+				Pause(paused);
 			}
 		}
 	}
 
-	public virtual void AA(object paused)
+	public virtual void Pause(bool paused)
 	{
-		if (RuntimeServices.EqualityOperator(paused, true))
+		if (paused)
 		{
 			Time.timeScale = 0f;
 			return;
 		}
 		Time.timeScale = 1f;
 		ss = false;
-		UnityEngine.Object.Destroy(((Component)this).gameObject);
+		Destroy(gameObject);
 	}
 
 	public virtual void Main()

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Shows a full-screen message once, when the player comes within 5 units, freezing play until
@@ -43,7 +42,7 @@ public class Mensajes_Nivel_1 : MonoBehaviour
 	public virtual void Start()
 	{
 		player = GameObject.FindWithTag("Player");
-		centerObject = ((Component)this).gameObject.transform;
+		centerObject = transform;
 	}
 
 	public virtual void Update()
@@ -62,37 +61,36 @@ public class Mensajes_Nivel_1 : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		if (player != null)
 		{
-			if (paused == flag)
+			if (paused)
 			{
 				Event current = Event.current;
 				if (current.keyCode == KeyCode.Return && Event.current.type == EventType.KeyDown)
 				{
 					paused = false;
-					AA(paused);
+					Pause(paused);
 				}
 			}
 			// A distance of exactly 0 is excluded, as is anything over 5.
-			if (!(dist > 5f) && !(dist <= 0f) && see == flag)
+			if (!(dist > 5f) && !(dist <= 0f) && see)
 			{
 				Debug.Log(dist);
 				GUI.DrawTexture(new Rect(0f, 0f, 800f, 600f), menssage);
 				if (!paused)
 				{
-					// Marking paused first keeps later OnGUI passes from calling AA(true) again on
-					// every frame.
+					// Marking paused first keeps later OnGUI passes from calling Pause(true) again
+					// on every frame.
 					paused = true;
-					AA(paused);
+					Pause(paused);
 				}
 			}
 		}
 	}
 
-	public virtual void AA(object paused)
+	public virtual void Pause(bool paused)
 	{
-		if (RuntimeServices.EqualityOperator(paused, true))
+		if (paused)
 		{
 			Time.timeScale = 0f;
 			return;
@@ -100,7 +98,7 @@ public class Mensajes_Nivel_1 : MonoBehaviour
 		Time.timeScale = 1f;
 		// After Enter, time resumes and the object is destroyed, so the message cannot show again.
 		see = false;
-		UnityEngine.Object.Destroy(((Component)this).gameObject);
+		Destroy(gameObject);
 	}
 
 	public virtual void Main()

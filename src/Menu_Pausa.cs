@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Array = UnityScript.Lang.Array;
 using Object = UnityEngine.Object;
@@ -508,7 +507,7 @@ public class Menu_Pausa : MonoBehaviour
                         string levelName = Application.loadedLevelName;
                         // Only the part of the scene name before the first underscore is sent. For
                         // example, "Cave_2" restarts "Cave".
-                        string[] parts = levelName.Split(new char[1] { char.Parse("_") });
+                        string[] parts = levelName.Split('_');
                         levelName = parts[0];
                         GameObject gameControl = GameObject.FindWithTag("GameControl");
                         // The time scale is set to 1 before the message is sent, so the restart
@@ -3444,12 +3443,11 @@ public class Menu_Pausa : MonoBehaviour
     }
 
     /// <summary>
-    /// The argument is boxed and compared with the runtime equality helper, so only a boxed true
-    /// freezes time. Any other value sets the time scale to 1.
+    /// True freezes time; false sets the time scale back to 1.
     /// </summary>
-    public virtual void Pause(object paused)
+    public virtual void Pause(bool paused)
     {
-        if (RuntimeServices.EqualityOperator(paused, true))
+        if (paused)
         {
             Time.timeScale = 0f;
         }
@@ -3544,7 +3542,7 @@ public class Menu_Pausa : MonoBehaviour
             streamWriter.Write("<Fecha>");
             // The date is written with the default culture's DateTime format. It is only shown as
             // a label and is never parsed.
-            streamWriter.Write((object)DateTime.Now);
+            streamWriter.Write(DateTime.Now);
             streamWriter.WriteLine("</Fecha>");
             streamWriter.WriteLine("</User>");
             streamWriter.WriteLine("</Datos>");
@@ -3568,7 +3566,7 @@ public class Menu_Pausa : MonoBehaviour
             streamWriter.Write(Application.loadedLevelName);
             streamWriter.WriteLine("</Nivel>");
             streamWriter.Write("<Fecha>");
-            streamWriter.Write((object)DateTime.Now);
+            streamWriter.Write(DateTime.Now);
             streamWriter.WriteLine("</Fecha>");
             streamWriter.WriteLine("</User>");
             streamWriter.WriteLine("</Datos>");
@@ -3603,9 +3601,8 @@ public class Menu_Pausa : MonoBehaviour
         streamWriter.WriteLine("<User>");
         for (int i = 0; i < datos.length; i++)
         {
-            // porDelete holds boxed values, so the comparison goes through the runtime operator
-            // helpers.
-            if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", i, porDelete[0])) || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", i, porDelete[2])))
+            // porDelete holds the line numbers boxed, so they are unboxed for the comparison.
+            if (i < (int)porDelete[0] || i > (int)porDelete[2])
             {
                 streamWriter.WriteLine(datos[i]);
             }
