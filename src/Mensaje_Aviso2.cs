@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 /// <summary>
 /// Warns while the player is within radio of this object and shows the mission-failed screen on
@@ -76,12 +74,11 @@ public class Mensaje_Aviso2 : MonoBehaviour
 	public virtual void Start()
 	{
 		player = GameObject.FindWithTag("Player");
-		centerObject = ((Component)this).gameObject.transform;
+		centerObject = transform;
 	}
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (player != null)
 		{
 			playerPos = player.transform.position;
@@ -89,7 +86,7 @@ public class Mensaje_Aviso2 : MonoBehaviour
 			dist = Vector3.Distance((Vector3)centerObjectPos, (Vector3)playerPos);
 			// Input.GetKeyDown still works while timeScale is 0, so the reload can happen from the
 			// frozen failed screen.
-			if (paused == flag && Input.GetKeyDown("return"))
+			if (paused && Input.GetKeyDown("return"))
 			{
 				nivel = Application.loadedLevelName;
 				Application.LoadLevel(nivel);
@@ -107,18 +104,17 @@ public class Mensaje_Aviso2 : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		if (player != null)
 		{
-			if (timeCont == flag)
+			if (timeCont)
 			{
 				// Truncated to whole seconds, so the start of each blink cycle may lie up to a
 				// second in the past.
-				time = checked((int)Time.realtimeSinceStartup);
+				time = (int)Time.realtimeSinceStartup;
 				timeCont = false;
 			}
 			// The warning shows only while dist is below radio and the mission has not failed.
-			if (!failed && !(radio <= dist))
+			if (!failed && dist < radio)
 			{
 				// Blink cycle: the alert is visible for the first 0.7 s, hidden until 1.4 s, then
 				// timeCont restarts the cycle.
@@ -132,30 +128,29 @@ public class Mensaje_Aviso2 : MonoBehaviour
 				}
 				// Every enabled AudioSource is paused on each GUI pass while the warning condition
 				// holds; the ones that were playing are kept to be resumed.
-				object[] sources = (AudioSource[])UnityEngine.Object.FindObjectsOfType(typeof(AudioSource));
-				int count = sources.Length;
-				for (int i = 0; i < count; i = checked(i + 1))
+				AudioSource[] sources = (AudioSource[])UnityEngine.Object.FindObjectsOfType(typeof(AudioSource));
+				for (int i = 0; i < sources.Length; i++)
 				{
-					if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(sources[i], "enabled")))
+					if (sources[i].enabled)
 					{
-						if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(sources[i], "isPlaying")))
+						if (sources[i].isPlaying)
 						{
 							pausedSources.Add(sources[i]);
 						}
-						UnityRuntimeServices.Invoke(sources[i], "Pause", new object[0], typeof(MonoBehaviour));
+						sources[i].Pause();
 					}
 				}
 			}
 			else if (!failed && pausedSources.length > 0)
 			{
 				// Leaving the warning radius resumes the sources it paused.
-				foreach (object source in pausedSources)
+				foreach (AudioSource source in pausedSources)
 				{
-					UnityRuntimeServices.Invoke(source, "Play", new object[0], typeof(MonoBehaviour));
+					source.Play();
 				}
 				pausedSources = new UnityScript.Lang.Array();
 			}
-			if (failed == flag)
+			if (failed)
 			{
 				GUI.DrawTexture(new Rect(0f, 0f, 800f, 600f), mision_Failed1);
 				Time.timeScale = 0f;
@@ -166,7 +161,7 @@ public class Mensaje_Aviso2 : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((Component)other).tag == "Player")
+		if (other.tag == "Player")
 		{
 			failed = true;
 		}

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 /// <summary>
 /// Warns while the player's z position is past this object's z, shifted by radio in the direction
@@ -76,12 +74,11 @@ public class mensaje_aviso : MonoBehaviour
 	public virtual void Start()
 	{
 		player = GameObject.FindWithTag("Player");
-		centerObject = ((Component)this).gameObject.transform;
+		centerObject = transform;
 	}
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (player == null)
 		{
 			player = GameObject.FindWithTag("Player");
@@ -90,7 +87,7 @@ public class mensaje_aviso : MonoBehaviour
 		{
 			playerPos = player.transform.position;
 			centerObjectPos = centerObject.position;
-			if (paused == flag && Input.GetKeyDown("return"))
+			if (paused && Input.GetKeyDown("return"))
 			{
 				nivel = Application.loadedLevelName;
 				// timeScale is restored before loading because it carries over into the reloaded
@@ -103,23 +100,22 @@ public class mensaje_aviso : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		if (player != null)
 		{
 			// The warning is skipped while frozen, so only the failed screen is drawn after
 			// contact.
 			if (Time.timeScale != 0f)
 			{
-				if (timeCont == flag)
+				if (timeCont)
 				{
-					time = checked((int)Time.realtimeSinceStartup);
+					time = (int)Time.realtimeSinceStartup;
 					timeCont = false;
 				}
 				// With aumenta set, the warning zone is z greater than the object z minus radio;
 				// otherwise it is z less than the object z plus radio.
-				if (aumenta == flag)
+				if (aumenta)
 				{
-					if (!failed && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(playerPos, "z"), RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(centerObjectPos, "z"), radio))))
+					if (!failed && ((Vector3)playerPos).z > ((Vector3)centerObjectPos).z - radio)
 					{
 						// Blink cycle: visible for the first 0.7 s, hidden until 1.4 s, then
 						// restarted via timeCont.
@@ -133,7 +129,7 @@ public class mensaje_aviso : MonoBehaviour
 						}
 					}
 				}
-				else if (!failed && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", UnityRuntimeServices.GetProperty(playerPos, "z"), RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(centerObjectPos, "z"), radio))))
+				else if (!failed && ((Vector3)playerPos).z < ((Vector3)centerObjectPos).z + radio)
 				{
 					if (!(time + 0.7f < Time.realtimeSinceStartup))
 					{
@@ -145,7 +141,7 @@ public class mensaje_aviso : MonoBehaviour
 					}
 				}
 			}
-			if (failed == flag)
+			if (failed)
 			{
 				GUI.DrawTexture(new Rect(0f, 0f, 800f, 600f), mision_Failed1);
 			}
@@ -154,7 +150,7 @@ public class mensaje_aviso : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((Component)other).tag == "Player" && oneTime)
+		if (other.tag == "Player" && oneTime)
 		{
 			// Freezes play at once; Update then waits for Enter to reload.
 			Time.timeScale = 0f;
