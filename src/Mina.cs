@@ -5,10 +5,9 @@ public class Mina : MonoBehaviour {
     public GameObject mina;
 	public virtual void OnTriggerEnter(Collider other)
     {
-        float a = 1;
-        // Calls Apply_Damage with 1 on mina's Damage_Fire component by name; the mine then
-        // removes itself.
-        UnityScript.Lang.UnityRuntimeServices.Invoke(mina.GetComponent("Damage_Fire"), "Apply_Damage", new object[] { a }, typeof(MonoBehaviour));
+        // Calls Apply_Damage with 1 on mina's Damage_Fire component; the mine then removes
+        // itself.
+        mina.GetComponent<Damage_Fire>().Apply_Damage(1);
         Destroy(gameObject);
     }
 

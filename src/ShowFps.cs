@@ -22,7 +22,7 @@ public class ShowFps : UnityEngine.MonoBehaviour
 
     public virtual void OnDisable()
     {
-        if ((UnityEngine.Object) gui) UnityEngine.Object.DestroyImmediate(gui.gameObject);
+        if (gui) DestroyImmediate(gui.gameObject);
     }
 
     public virtual void Update()
@@ -33,7 +33,7 @@ public class ShowFps : UnityEngine.MonoBehaviour
         // reading.
         if (time > lastInterval + updateInterval)
         {
-            if (!(UnityEngine.Object) gui)
+            if (!gui)
             {
                 var go = new UnityEngine.GameObject("FPS Display", new Type[] {typeof(UnityEngine.GUIText)});
                 // Hidden and never saved, since ExecuteInEditMode would otherwise leave it in
@@ -48,11 +48,7 @@ public class ShowFps : UnityEngine.MonoBehaviour
             // zero.
             var fps = (float) (frames / (time - lastInterval));
             var ms = 1000.0F / UnityEngine.Mathf.Max(fps, 0.00001F);
-            gui.text =
-                Boo.Lang.Runtime.RuntimeServices.op_Addition(
-                    Boo.Lang.Runtime.RuntimeServices.op_Addition(
-                        Boo.Lang.Runtime.RuntimeServices.op_Addition(ms.ToString("f1"), "ms "), fps.ToString("f2")),
-                    "FPS");
+            gui.text = ms.ToString("f1") + "ms " + fps.ToString("f2") + "FPS";
             frames = 0;
             lastInterval = time;
         }
