@@ -16,7 +16,7 @@ public static class Levels
         ["Intro"] = Intro,
         ["MenuGF"] = () => Menu("MenuGF", typeof(Rolover_GameCamp), typeof(Click_Menu)),
         ["MenuGF_Perfil"] = () => Menu("MenuGF_Perfil", typeof(Relover_Acept), typeof(Click_Menu_Perfil)),
-        ["MenuGF_Identification"] = () => Menu("MenuGF_Identification", typeof(ao), typeof(Click_Menu_Ident)),
+        ["MenuGF_Identification"] = () => Menu("MenuGF_Identification", typeof(Relover_Ident), typeof(Click_Menu_Ident)),
         ["MenuGF_Load"] = () => Menu("MenuGF_Load", typeof(Cargar), typeof(Click_Menu_Load)),
         ["MenuGF_Options"] = () => Menu("MenuGF_Options", typeof(Relover_Options_Back), typeof(Click_Menu_Options)),
         ["MenuGF_Options_Sound"] = () => Menu("MenuGF_Options_Sound", typeof(Selectors_Options_Sound), typeof(Relover_Sound_Back), typeof(Click_Menu_Options_Sound)),

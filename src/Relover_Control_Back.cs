@@ -68,10 +68,9 @@ public class Relover_Control_Back : MonoBehaviour {
 	private Vector2 correctedMousePosition;
 	public void OnGUI ()
 	{
-		bool gk =true;
 		// Same blink cycle as the options screen: reset when timeCont is set, highlight for 0.7 s,
 		// plain until 1.4 s.
-		if(timeCont == gk)
+		if(timeCont)
 		{
 			time = (int)Time.realtimeSinceStartup;
 			timeCont=false;
@@ -103,27 +102,27 @@ public class Relover_Control_Back : MonoBehaviour {
 		}
 		
 		
-		if(mouseORtecl==gk){
+		if(mouseORtecl){
 		// Up and down wrap over five rows, 1 to 5, with press blocking repeats until the key is
 		// released.
-		if((int)e.keyCode ==273 && press == gk)
+		if(e.keyCode == KeyCode.UpArrow && press)
 		{
 			if(contVert ==1)
 			{
 			contVert =5;
 			press = false;
-			}else if(press == gk)
+			}else if(press)
 			{
 				contVert = contVert-1;
 				press=false;
 			}
-		}else if((int)e.keyCode ==274 && press ==gk)
+		}else if(e.keyCode == KeyCode.DownArrow && press)
 		{
 			if(contVert ==5)
 			{
 			contVert =1;
 			press = false;
-			}else if(press ==gk)
+			}else if(press)
 			{
 				contVert = contVert +1;
 				press=false;

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Back button on the credits screen: blinks, returns to MenuGF on click, Enter or Escape.
@@ -40,10 +39,9 @@ public class Relover_Credits_Back : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
-		if (timeCont == flag)
+		if (timeCont)
 		{
-			time = checked((int)Time.realtimeSinceStartup);
+			time = (int)Time.realtimeSinceStartup;
 			timeCont = false;
 		}
 		Event current = Event.current;
@@ -51,7 +49,7 @@ public class Relover_Credits_Back : MonoBehaviour
 		{
 			Application.LoadLevel("MenuGF");
 		}
-		correctedMousePosition = new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y);
+		correctedMousePosition = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 		// The width field uses startHeight and the height field uses startWidth.
 		if (new Rect(pocisionX, pocisionY, startHeight, startWidth).Contains(correctedMousePosition) || cont == 1)
 		{

@@ -57,10 +57,9 @@ public class Relover_Options_Back : MonoBehaviour {
 	 private Vector2 correctedMousePosition;
 	public void OnGUI ()
 	{
-bool gi =true;
 		// timeCont restarts the blink cycle: the whole second is stored, then the highlight runs
 		// for 0.7 s and the plain texture until 1.4 s after it.
-		if(timeCont == gi)
+		if(timeCont)
 		{
 			time = (int)Time.realtimeSinceStartup;
 			timeCont=false;
@@ -73,10 +72,9 @@ bool gi =true;
 				Application.LoadLevel("MenuGF");
 		}
 		
-		if(mouseORtecl==gi){
-		// 273 and 274 are compared as the raw key codes for up and down. press blocks repeats
-		// until a KeyUp, so one press moves the selection one step.
-		if((int)e.keyCode ==273 && press == gi)
+		if(mouseORtecl){
+		// press blocks repeats until a KeyUp, so one press moves the selection one step.
+		if(e.keyCode == KeyCode.UpArrow && press)
 		{
 			// The selection wraps: up from 1 goes to 4 and down from 4 goes to 1. Screen order is
 			// sound 1, video 2, control 3, back 4.
@@ -84,18 +82,18 @@ bool gi =true;
 			{
 			contVer =4;
 			press = false;
-			}else if(press == gi)
+			}else if(press)
 			{
 				contVer = contVer-1;
 				press=false;
 			}
-		}else if((int)e.keyCode ==274 && press ==gi)
+		}else if(e.keyCode == KeyCode.DownArrow && press)
 		{
 			if(contVer ==4)
 			{
 			contVer =1;
 			press = false;
-			}else if(press ==gi)
+			}else if(press)
 			{
 				contVer = contVer +1;
 				press=false;

@@ -31,8 +31,7 @@ public class Relover_Sound_Back : MonoBehaviour {
 	 private Vector2 correctedMousePosition;
 	public void OnGUI ()
 	{
-		bool by =true;
-		if(timeCont == by)
+		if(timeCont)
 		{
 			time = (int)Time.realtimeSinceStartup;
 			timeCont=false;

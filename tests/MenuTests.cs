@@ -90,7 +90,7 @@ public class MenuTests : GameTest
     public void NameStopsAtThirtyOneCharactersExceptBackspaceAndAcceptIsBlockedWhenEmpty()
     {
         Load("MenuGF_Identification");
-        var field = Find<ao>();
+        var field = Find<Relover_Ident>();
         host.Type(new string('x', 35));
         Assert.Equal(31, field.textFieldString.Length);
         host.Key(KeyCode.Backspace);

@@ -1,13 +1,12 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Name-entry screen. contVer selects the focus: 1 is the text field, 2 is accept, 3 is cancel.
 /// Accept loads Video_Campanna only when the name is not empty.
 /// </summary>
 [Serializable]
-public class ao : MonoBehaviour
+public class Relover_Ident : MonoBehaviour
 {
 	public Texture2D acept1;
 
@@ -55,7 +54,7 @@ public class ao : MonoBehaviour
 
 	private Vector2 correctedMousePosition;
 
-	public ao()
+	public Relover_Ident()
 	{
 		// Starts with a single space, so leng is 1 and accept is enabled before anything is typed.
 		textFieldString = " ";
@@ -79,10 +78,9 @@ public class ao : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
-		if (timeCont == flag)
+		if (timeCont)
 		{
-			time = checked((int)Time.realtimeSinceStartup);
+			time = (int)Time.realtimeSinceStartup;
 			timeCont = false;
 		}
 		Event current = Event.current;
@@ -94,7 +92,7 @@ public class ao : MonoBehaviour
 		// The text field is refocused on every pass, so typing always goes to it whatever contVer
 		// is.
 		GUI.FocusControl("TextField");
-		correctedMousePosition = new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y);
+		correctedMousePosition = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 		if (!mouseORtecl && new Rect(220f, 370f, 188f, 32f).Contains(correctedMousePosition))
 		{
 			// With an empty name, hovering accept selects cancel instead, since accept is blocked.
@@ -115,11 +113,11 @@ public class ao : MonoBehaviour
 			GUI.SetNextControlName("cancel");
 			GUI.FocusControl("cancel");
 		}
-		if (mouseORtecl == flag)
+		if (mouseORtecl)
 		{
 			// press1 is cleared after one move and reset on KeyUp, so holding a key moves only one
 			// step.
-			if (current.keyCode == KeyCode.UpArrow && press1 == flag)
+			if (current.keyCode == KeyCode.UpArrow && press1)
 			{
 				if (contVer == 1)
 				{
@@ -145,7 +143,7 @@ public class ao : MonoBehaviour
 					press1 = false;
 				}
 			}
-			else if (current.keyCode == KeyCode.DownArrow && press1 == flag)
+			else if (current.keyCode == KeyCode.DownArrow && press1)
 			{
 				if (contVer == 1)
 				{
@@ -171,7 +169,7 @@ public class ao : MonoBehaviour
 					press1 = false;
 				}
 			}
-			else if (current.keyCode == KeyCode.LeftArrow && press1 == flag)
+			else if (current.keyCode == KeyCode.LeftArrow && press1)
 			{
 				if (contVer != 1)
 				{
@@ -192,7 +190,7 @@ public class ao : MonoBehaviour
 					}
 				}
 			}
-			else if (current.keyCode == KeyCode.RightArrow && press1 == flag)
+			else if (current.keyCode == KeyCode.RightArrow && press1)
 			{
 				if (contVer != 1)
 				{
@@ -209,10 +207,10 @@ public class ao : MonoBehaviour
 							press1 = false;
 						}
 					}
-					else if (press1 == flag)
+					else if (press1)
 					{
 						// Here contVer is 2, so this moves to 3.
-						contVer = checked(contVer + 1);
+						contVer++;
 						press1 = false;
 					}
 				}
