@@ -1,7 +1,9 @@
+using UnityEngine;
+
 [System.Serializable]
-public class DestroyObject : UnityEngine.MonoBehaviour
+public class DestroyObject : MonoBehaviour
 {
-    public UnityEngine.GameObject objectToDestroy;
+    public GameObject objectToDestroy;
 
     /// <summary>
     /// Each call destroys the assigned object; objectToDestroy must be set.

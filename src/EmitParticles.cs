@@ -1,5 +1,7 @@
+using UnityEngine;
+
 [System.Serializable]
-public class EmitParticles : UnityEngine.MonoBehaviour
+public class EmitParticles : MonoBehaviour
 {
     public virtual void OnSignal()
     {

@@ -1,23 +1,24 @@
 using System.Collections;
 using System.Collections.Generic;
+using UnityEngine;
 
 [System.Serializable]
-public class EnemyArea : UnityEngine.MonoBehaviour
+public class EnemyArea : MonoBehaviour
 {
-    public List<UnityEngine.GameObject> affected;
+    public List<GameObject> affected;
 
     public EnemyArea()
     {
-        affected = new List<UnityEngine.GameObject>();
+        affected = new List<GameObject>();
     }
 
-    public virtual void OnTriggerEnter(UnityEngine.Collider other)
+    public virtual void OnTriggerEnter(Collider other)
     {
         // Only colliders tagged Player switch the area on or off.
         if (other.tag == "Player") StartCoroutine(ActivateAffected(true));
     }
 
-    public virtual void OnTriggerExit(UnityEngine.Collider other)
+    public virtual void OnTriggerExit(Collider other)
     {
         if (other.tag == "Player") StartCoroutine(ActivateAffected(false));
     }
@@ -36,7 +37,7 @@ public class EnemyArea : UnityEngine.MonoBehaviour
             yield return null;
         }
 
-        foreach (UnityEngine.Transform tr in transform)
+        foreach (Transform tr in transform)
         {
             tr.gameObject.SetActiveRecursively(state);
             yield return null;

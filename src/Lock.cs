@@ -1,5 +1,7 @@
+using UnityEngine;
+
 [System.Serializable]
-public class Lock : UnityEngine.MonoBehaviour
+public class Lock : MonoBehaviour
 {
     public bool locked;
     public SignalSender unlockedSignal;

@@ -1,7 +1,8 @@
 using System;
+using UnityEngine;
 
 [System.Serializable]
-public class LockedThing : UnityEngine.MonoBehaviour
+public class LockedThing : MonoBehaviour
 {
     public Lock[] locks;
     public SignalSender conditionalSignal;

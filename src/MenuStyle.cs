@@ -1,8 +1,10 @@
+using UnityEngine;
+
 /// <summary>
 /// Has no fields or behaviour; it only exists as an attachable component.
 /// </summary>
 [System.Serializable]
-public class MenuStyle : UnityEngine.MonoBehaviour
+public class MenuStyle : MonoBehaviour
 {
     public virtual void Main()
     {

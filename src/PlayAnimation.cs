@@ -1,5 +1,7 @@
+using UnityEngine;
+
 [System.Serializable]
-public class PlayAnimation : UnityEngine.MonoBehaviour
+public class PlayAnimation : MonoBehaviour
 {
     public string clip;
 

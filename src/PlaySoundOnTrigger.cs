@@ -1,8 +1,9 @@
 using System;
+using UnityEngine;
 
 [System.Serializable]
-[UnityEngine.RequireComponent(typeof(UnityEngine.AudioSource))]
-public class PlaySoundOnTrigger : UnityEngine.MonoBehaviour
+[RequireComponent(typeof(AudioSource))]
+public class PlaySoundOnTrigger : MonoBehaviour
 {
     public bool onlyPlayOnce;
     private bool playedOnce;

@@ -2,19 +2,18 @@ using System;
 using UnityEngine;
 
 [System.Serializable]
-[UnityEngine.RequireComponent(typeof(UnityEngine.Camera))]
-public class ReBirth : UnityEngine.MonoBehaviour
+[RequireComponent(typeof(Camera))]
+public class ReBirth : MonoBehaviour
 {
     public virtual void Start()
     {
-        UnityEngine.AudioListener audio = null;
-        audio = camera.gameObject.GetComponent<UnityEngine.AudioListener>();
+        AudioListener listener = camera.gameObject.GetComponent<AudioListener>();
         // AudioListener.volume is global; it is reset to full only when this camera has a
         // listener.
-        if (((UnityEngine.Object) audio)) AudioListener.volume = 1f;
+        if (listener) AudioListener.volume = 1f;
         var shaderDatabase = GetComponent<ShaderDatabase>();
         shaderDatabase.StartCoroutine(shaderDatabase.WhiteIn());
-        camera.backgroundColor = UnityEngine.Color.white;
+        camera.backgroundColor = Color.white;
     }
 
     public virtual void Main()

@@ -1,10 +1,11 @@
 using System;
+using UnityEngine;
 
 [System.Serializable]
-[UnityEngine.ExecuteInEditMode]
-public class ShowFps : UnityEngine.MonoBehaviour
+[ExecuteInEditMode]
+public class ShowFps : MonoBehaviour
 {
-    private UnityEngine.GUIText gui;
+    private GUIText gui;
     private float updateInterval;
     private double lastInterval;
     private int frames;
@@ -16,7 +17,7 @@ public class ShowFps : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        lastInterval = UnityEngine.Time.realtimeSinceStartup;
+        lastInterval = Time.realtimeSinceStartup;
         frames = 0;
     }
 
@@ -28,26 +29,26 @@ public class ShowFps : UnityEngine.MonoBehaviour
     public virtual void Update()
     {
         frames++;
-        var time = UnityEngine.Time.realtimeSinceStartup;
+        var time = Time.realtimeSinceStartup;
         // Averages over updateInterval seconds of real time, so timeScale does not change the
         // reading.
         if (time > lastInterval + updateInterval)
         {
             if (!gui)
             {
-                var go = new UnityEngine.GameObject("FPS Display", new Type[] {typeof(UnityEngine.GUIText)});
+                var go = new GameObject("FPS Display", new Type[] {typeof(GUIText)});
                 // Hidden and never saved, since ExecuteInEditMode would otherwise leave it in
                 // edited scenes; OnDisable destroys it.
-                go.hideFlags = UnityEngine.HideFlags.HideAndDontSave;
-                go.transform.position = new UnityEngine.Vector3(0f, 0f, 0f);
+                go.hideFlags = HideFlags.HideAndDontSave;
+                go.transform.position = new Vector3(0f, 0f, 0f);
                 gui = go.guiText;
-                gui.pixelOffset = new UnityEngine.Vector2(100f, 300f);
+                gui.pixelOffset = new Vector2(100f, 300f);
             }
 
             // Example: 120 frames over 2.0 s give 60.00 FPS and 16.7 ms; Max avoids dividing by
             // zero.
             var fps = (float) (frames / (time - lastInterval));
-            var ms = 1000.0F / UnityEngine.Mathf.Max(fps, 0.00001F);
+            var ms = 1000.0F / Mathf.Max(fps, 0.00001F);
             gui.text = ms.ToString("f1") + "ms " + fps.ToString("f2") + "FPS";
             frames = 0;
             lastInterval = time;

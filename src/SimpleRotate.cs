@@ -1,7 +1,7 @@
-using UnityScript.Lang;
+using UnityEngine;
 
 [System.Serializable]
-public class SimpleRotate : UnityEngine.MonoBehaviour
+public class SimpleRotate : MonoBehaviour
 {
     public float speed;
 
@@ -27,7 +27,7 @@ public class SimpleRotate : UnityEngine.MonoBehaviour
     public virtual void Update()
     {
         // speed is in degrees per second around z.
-        transform.Rotate(0f, 0f, UnityEngine.Time.deltaTime*speed);
+        transform.Rotate(0f, 0f, Time.deltaTime*speed);
     }
 
     public virtual void Main()

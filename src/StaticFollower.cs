@@ -1,8 +1,10 @@
+using UnityEngine;
+
 [System.Serializable]
-public class StaticFollower : UnityEngine.MonoBehaviour
+public class StaticFollower : MonoBehaviour
 {
-    public UnityEngine.Transform target;
-    private UnityEngine.Vector3 relativePos;
+    public Transform target;
+    private Vector3 relativePos;
 
     public StaticFollower()
     {
