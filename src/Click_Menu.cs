@@ -9,7 +9,7 @@ public class Click_Menu : MonoBehaviour
     {
         // GUI y runs downward while Input.mousePosition y runs upward, so y is flipped against the
         // screen height.
-        correctedMousePosition = new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y);
+        correctedMousePosition = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
         // These rectangles track the menu and exit-dialog buttons in Rolover_GameCamp; a button
         // moved there must be moved here too.
         if (new Rect(538f, 253f, 190f, 35f).Contains(correctedMousePosition))

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Plays this object's click sound when the left mouse button is released over the button area.
@@ -12,10 +11,9 @@ public class Click_Menu_Credits : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		Event current = Event.current;
 		// Input.mousePosition has its origin at the bottom left while GUI rects use the top left,
 		// so y is flipped.
-		correctedMousePosition = new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y);
+		correctedMousePosition = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 		if (new Rect(310f, 534f, 188f, 32f).Contains(correctedMousePosition))
 		{
 			PressClick();
@@ -26,7 +24,7 @@ public class Click_Menu_Credits : MonoBehaviour
 	{
 		if (Input.GetMouseButtonUp(0))
 		{
-			((Component)this).audio.Play();
+			audio.Play();
 		}
 	}
 

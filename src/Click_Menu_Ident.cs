@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Plays the click sound when the mouse is released over any of the three buttons or the text
@@ -13,8 +12,7 @@ public class Click_Menu_Ident : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		Event current = Event.current;
-		correctedMousePosition = new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y);
+		correctedMousePosition = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 		// The rects are tested in order, so where they overlap only the first match counts, and it
 		// plays the same sound once.
 		if (new Rect(145f, 370f, 188f, 32f).Contains(correctedMousePosition))
@@ -39,7 +37,7 @@ public class Click_Menu_Ident : MonoBehaviour
 	{
 		if (Input.GetMouseButtonUp(0))
 		{
-			((Component)this).audio.Play();
+			audio.Play();
 		}
 	}
 

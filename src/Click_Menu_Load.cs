@@ -7,7 +7,6 @@ public class Click_Menu_Load : MonoBehaviour {
 	 
 	public void OnGUI ()
 	{
-		Event e = Event.current;
 		// This is to fix the correct position of the Mouse with the GUI
 		correctedMousePosition = new Vector2(Input.mousePosition.x , Screen.height - Input.mousePosition.y);
 		// The two regions are the load-screen buttons; a release inside either plays the click.

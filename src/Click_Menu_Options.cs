@@ -7,7 +7,6 @@ public class Click_Menu_Options : MonoBehaviour {
 	 
 	public void OnGUI ()
 	{
-		Event e = Event.current;
 		// This is to fix the correct position of the Mouse with the GUI
 		correctedMousePosition = new Vector2(Input.mousePosition.x , Screen.height - Input.mousePosition.y);
 		// These rects are 162 wide, while the options screen draws 188-wide buttons, so the click

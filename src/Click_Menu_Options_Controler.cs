@@ -7,7 +7,6 @@ public class Click_Menu_Options_Controler : MonoBehaviour {
 	 
 	public void OnGUI ()
 	{
-		Event e = Event.current;
 		// This is to fix the correct position of the Mouse with the GUI
 		correctedMousePosition = new Vector2(Input.mousePosition.x , Screen.height - Input.mousePosition.y);
 		// These are the five control-screen rows, four panel entries and back, laid out the same

@@ -7,7 +7,6 @@ public class Click_Menu_Options_Sound : MonoBehaviour {
 	 
 	public void OnGUI ()
 	{
-		Event e = Event.current;
 		// This is to fix the correct position of the Mouse with the GUI
 		correctedMousePosition = new Vector2(Input.mousePosition.x , Screen.height - Input.mousePosition.y);
 		// Only the back button sits in this region; a release inside it plays the click.

@@ -3,7 +3,6 @@ using UnityEngine;
 public class Click_Menu_Options_Video : MonoBehaviour {
 	Vector2 correctedMousePosition;
 	void OnGUI(){
-		Event e = Event.current;
 		// Unity reports the mouse with y up from the bottom, while OnGUI rects measure y down from
 		// the top, so y is flipped before the hit test.
 		correctedMousePosition = new Vector2 (Input.mousePosition.x, Screen.height - Input.mousePosition.y);

@@ -55,11 +55,11 @@ public class Relover_Credits_Back : MonoBehaviour
 		{
 			// Blink cycle: back2 for 0.7 s, back1 until 1.4 s, then back2 again while timeCont
 			// restarts the cycle.
-			if (!(time + 0.7f < Time.realtimeSinceStartup))
+			if (time + 0.7f >= Time.realtimeSinceStartup)
 			{
 				GUI.DrawTexture(new Rect(pocisionX, pocisionY, startHeight, startWidth), back2);
 			}
-			else if (!(time + 1.4f < Time.realtimeSinceStartup))
+			else if (time + 1.4f >= Time.realtimeSinceStartup)
 			{
 				GUI.DrawTexture(new Rect(pocisionX, pocisionY, startHeight, startWidth), back1);
 			}

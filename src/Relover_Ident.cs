@@ -248,11 +248,11 @@ public class Relover_Ident : MonoBehaviour
 		{
 			if (leng > 0)
 			{
-				if (!(time + 0.7f < Time.realtimeSinceStartup))
+				if (time + 0.7f >= Time.realtimeSinceStartup)
 				{
 					GUI.DrawTexture(new Rect(220f, 370f, 188f, 32f), acept2);
 				}
-				else if (!(time + 1.4f < Time.realtimeSinceStartup))
+				else if (time + 1.4f >= Time.realtimeSinceStartup)
 				{
 					GUI.DrawTexture(new Rect(220f, 370f, 188f, 32f), acept1);
 				}
@@ -275,11 +275,11 @@ public class Relover_Ident : MonoBehaviour
 		}
 		else if (contVer == 3)
 		{
-			if (!(time + 0.7f < Time.realtimeSinceStartup))
+			if (time + 0.7f >= Time.realtimeSinceStartup)
 			{
 				GUI.DrawTexture(new Rect(400f, 370f, 188f, 32f), cancel2);
 			}
-			else if (!(time + 1.4f < Time.realtimeSinceStartup))
+			else if (time + 1.4f >= Time.realtimeSinceStartup)
 			{
 				GUI.DrawTexture(new Rect(400f, 370f, 188f, 32f), cancel1);
 			}
