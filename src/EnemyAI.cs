@@ -13,6 +13,6 @@ public class EnemyAI : MonoBehaviour
 		GameObject player = players[0];
 		float distance = Vector3.Distance(player.transform.position, transform.position);
 		// Chasing means strictly closer than chaseDistance, like ObjectiveSc and SupplySc.
-		isChasing = !(distance >= chaseDistance);
+		isChasing = distance < chaseDistance;
 	}
 }

@@ -27,7 +27,7 @@ public class Mensaje1_nivel_1 : MonoBehaviour
 		// delay.
 		if (Time.timeScale == 1)
 		{
-			if (!(count < time_sec))
+			if (count >= time_sec)
 			{
 				ss = true;
 			}

@@ -118,7 +118,7 @@ public class Mensaje_Aviso2 : MonoBehaviour
 			{
 				// Blink cycle: the alert is visible for the first 0.7 s, hidden until 1.4 s, then
 				// timeCont restarts the cycle.
-				if (!(time + 0.7f < Time.realtimeSinceStartup))
+				if (time + 0.7f >= Time.realtimeSinceStartup)
 				{
 					GUI.DrawTexture(new Rect(0f, 40f, 800f, 49f), menssage_Alert);
 				}

@@ -73,7 +73,7 @@ public class Mensajes_Nivel_1 : MonoBehaviour
 				}
 			}
 			// A distance of exactly 0 is excluded, as is anything over 5.
-			if (!(dist > 5f) && !(dist <= 0f) && see)
+			if (dist <= 5f && dist > 0f && see)
 			{
 				Debug.Log(dist);
 				GUI.DrawTexture(new Rect(0f, 0f, 800f, 600f), menssage);

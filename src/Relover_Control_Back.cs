@@ -138,9 +138,9 @@ public class Relover_Control_Back : MonoBehaviour {
 		
 		if(contVert == 1)
 		{
-						if (!(time+0.7f < Time.realtimeSinceStartup))
+						if (time+0.7f >= Time.realtimeSinceStartup)
 								GUI.DrawTexture(new Rect(15, 197, 188, 32),mov2);
-							else if (!(time+ 1.4f < Time.realtimeSinceStartup))
+							else if (time+ 1.4f >= Time.realtimeSinceStartup)
 								GUI.DrawTexture(new Rect(15, 197, 188, 32),mov1);
 								else{
 									GUI.DrawTexture(new Rect(15, 197, 188, 32),mov2);
@@ -158,9 +158,9 @@ public class Relover_Control_Back : MonoBehaviour {
 		}else if(contVert == 2)
 		{
 			
-		if (!(time+0.7f < Time.realtimeSinceStartup))
+		if (time+0.7f >= Time.realtimeSinceStartup)
 			GUI.DrawTexture(new Rect(15, 247, 188, 32),see2);
-		else if (!(time+ 1.4f < Time.realtimeSinceStartup))
+		else if (time+ 1.4f >= Time.realtimeSinceStartup)
 			GUI.DrawTexture(new Rect(15, 247, 188, 32),see1);
 			else{
 				GUI.DrawTexture(new Rect(15, 247, 188, 32),see2);
@@ -176,9 +176,9 @@ public class Relover_Control_Back : MonoBehaviour {
 		}else if(contVert == 3)
 		{
 						
-		if (!(time+0.7f < Time.realtimeSinceStartup))
+		if (time+0.7f >= Time.realtimeSinceStartup)
 			GUI.DrawTexture(new Rect(15, 297, 188, 32),atak2);
-		else if (!(time+ 1.4f < Time.realtimeSinceStartup))
+		else if (time+ 1.4f >= Time.realtimeSinceStartup)
 			GUI.DrawTexture(new Rect(15, 297, 188, 32),atak1);
 			else{
 				GUI.DrawTexture(new Rect(15, 297, 188, 32),atak2);
@@ -194,9 +194,9 @@ public class Relover_Control_Back : MonoBehaviour {
 		}else if(contVert == 4)
 		{
 						
-			if (!(time+0.7f < Time.realtimeSinceStartup))
+			if (time+0.7f >= Time.realtimeSinceStartup)
 			GUI.DrawTexture(new Rect(15, 347, 188, 32),others2);
-		else if (!(time+ 1.4f < Time.realtimeSinceStartup))
+		else if (time+ 1.4f >= Time.realtimeSinceStartup)
 			GUI.DrawTexture(new Rect(15, 347, 188, 32),others1);
 			else{
 				GUI.DrawTexture(new Rect(15, 347, 188, 32),others2);
@@ -212,9 +212,9 @@ public class Relover_Control_Back : MonoBehaviour {
 		}else if(contVert == 5)
 		{
 						
-		if (!(time+0.7f < Time.realtimeSinceStartup))
+		if (time+0.7f >= Time.realtimeSinceStartup)
 			GUI.DrawTexture(new Rect(15, 440, 188, 32),back2);
-		else if (!(time+ 1.4f < Time.realtimeSinceStartup))
+		else if (time+ 1.4f >= Time.realtimeSinceStartup)
 			GUI.DrawTexture(new Rect(15, 440, 188, 32),back1);
 			else{
 				GUI.DrawTexture(new Rect(15, 440, 188, 32),back2);

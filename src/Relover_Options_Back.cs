@@ -125,9 +125,9 @@ public class Relover_Options_Back : MonoBehaviour {
 		{
 		// Blink example: with time = 12, the highlight shows until 12.7, the plain texture until
 		// 13.4, then the highlight again while timeCont restarts the cycle.
-		if (!(time+0.7f < Time.realtimeSinceStartup))
+		if (time+0.7f >= Time.realtimeSinceStartup)
 			GUI.DrawTexture(new Rect(320, 485, 188, 32),back2);
-		else if (!(time+ 1.4f < Time.realtimeSinceStartup))
+		else if (time+ 1.4f >= Time.realtimeSinceStartup)
 			GUI.DrawTexture(new Rect(320, 485, 188, 32),back1);
 		else{
 			GUI.DrawTexture(new Rect(320, 485, 188, 32),back2);
@@ -142,9 +142,9 @@ public class Relover_Options_Back : MonoBehaviour {
 				Application.LoadLevel("MenuGF");
 		}else if(contVer == 2)
 		{
-		if (!(time+0.7f < Time.realtimeSinceStartup))
+		if (time+0.7f >= Time.realtimeSinceStartup)
 			GUI.DrawTexture(new Rect(320, 285, 188, 32),video2);
-		else if (!(time+ 1.4f < Time.realtimeSinceStartup))
+		else if (time+ 1.4f >= Time.realtimeSinceStartup)
 			GUI.DrawTexture(new Rect(320, 285, 188, 32),video1);
 		else{
 			GUI.DrawTexture(new Rect(320, 285, 188, 32),video2);
@@ -157,9 +157,9 @@ public class Relover_Options_Back : MonoBehaviour {
 				Application.LoadLevel("MenuGF_Options_Video");
 		}else if(contVer == 1)
 		{
-		if (!(time+0.7f < Time.realtimeSinceStartup))
+		if (time+0.7f >= Time.realtimeSinceStartup)
 			GUI.DrawTexture(new Rect(320, 245, 188, 32),sound2);
-		else if (!(time+ 1.4f < Time.realtimeSinceStartup))
+		else if (time+ 1.4f >= Time.realtimeSinceStartup)
 			GUI.DrawTexture(new Rect(320, 245, 188, 32),sound1);
 		else{
 			GUI.DrawTexture(new Rect(320, 245, 188, 32),sound2);
@@ -172,9 +172,9 @@ public class Relover_Options_Back : MonoBehaviour {
 				Application.LoadLevel("MenuGF_Options_Sound");
 		}else if(contVer == 3)
 		{
-			if (!(time+0.7f < Time.realtimeSinceStartup))
+			if (time+0.7f >= Time.realtimeSinceStartup)
 					GUI.DrawTexture(new Rect(320, 325, 188, 32),control2);
-					else if (!(time+ 1.4f < Time.realtimeSinceStartup))
+					else if (time+ 1.4f >= Time.realtimeSinceStartup)
 						GUI.DrawTexture(new Rect(320, 325, 188, 32),control1);
 						else{
 							GUI.DrawTexture(new Rect(320, 325, 188, 32),control2);

@@ -50,9 +50,9 @@ public class Relover_Sound_Back : MonoBehaviour {
 		// the back button always blinks.
 		if(new Rect(pocisionX, pocisionY, startHeight, startWidth).Contains(correctedMousePosition) || cont == 1)
 		{
-			if (!(time+0.7f < Time.realtimeSinceStartup))
+			if (time+0.7f >= Time.realtimeSinceStartup)
 			GUI.DrawTexture(new Rect(pocisionX,pocisionY, startHeight,startWidth),back2);
-			else if (!(time+ 1.4f < Time.realtimeSinceStartup))
+			else if (time+ 1.4f >= Time.realtimeSinceStartup)
 				GUI.DrawTexture(new Rect(pocisionX, pocisionY, startHeight, startWidth),back1);
 			else{
 				GUI.DrawTexture(new Rect(pocisionX,pocisionY, startHeight,startWidth),back2);

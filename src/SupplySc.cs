@@ -17,6 +17,6 @@ public class SupplySc : MonoBehaviour
 		GameObject player = players[0];
 		float distance = Vector3.Distance(player.transform.position, transform.position);
 		// Near means strictly closer than nearDistance; at exactly 30 units it is false.
-		isNear = !(distance >= nearDistance);
+		isNear = distance < nearDistance;
 	}
 }

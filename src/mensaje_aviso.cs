@@ -119,7 +119,7 @@ public class mensaje_aviso : MonoBehaviour
 					{
 						// Blink cycle: visible for the first 0.7 s, hidden until 1.4 s, then
 						// restarted via timeCont.
-						if (!(time + 0.7f < Time.realtimeSinceStartup))
+						if (time + 0.7f >= Time.realtimeSinceStartup)
 						{
 							GUI.DrawTexture(new Rect(0f, 40f, 800f, 49f), menssage_Alert);
 						}
@@ -131,7 +131,7 @@ public class mensaje_aviso : MonoBehaviour
 				}
 				else if (!failed && ((Vector3)playerPos).z < ((Vector3)centerObjectPos).z + radio)
 				{
-					if (!(time + 0.7f < Time.realtimeSinceStartup))
+					if (time + 0.7f >= Time.realtimeSinceStartup)
 					{
 						GUI.DrawTexture(new Rect(0f, 40f, 800f, 49f), menssage_Alert);
 					}
