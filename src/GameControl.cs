@@ -87,19 +87,19 @@ public class GameControl : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Returns the value through a one-element array so SendMessage callers can read it; num needs
-	/// at least one slot.
+	/// Returns the value through a one-element array so SendMessage callers can read it; result
+	/// needs at least one slot.
 	/// </summary>
-	public virtual void GetSelected2 ( int[] num ) {
-		num[0] = this.select;
+	public virtual void GetSelected2 ( int[] result ) {
+		result[0] = this.select;
 	}
 
 	public virtual void SetLoadTo ( string nombre ) {
 		this.loadTo = nombre;
 	}
 
-	public virtual void GetLoadTo ( string[] num ) {
-		num[0] = this.loadTo;
+	public virtual void GetLoadTo ( string[] result ) {
+		result[0] = this.loadTo;
 	}
 
 	public virtual void SetPlayer ( GameObject player1 ) {

@@ -13,7 +13,7 @@ public class Interaction : MonoBehaviour
 	public void Update()
 	{
 		Vector3 direction = transform.TransformDirection(Vector3.forward);
-		RaycastHit hit = default(RaycastHit);
+		RaycastHit hit;
 		// Casts 5 units along this object's forward axis; a miss hides the label.
 		if (Physics.Raycast(transform.position, direction, out hit, 5f))
 		{
@@ -24,7 +24,7 @@ public class Interaction : MonoBehaviour
 				if (!messager.labelObject)
 				{
 					// Tagged pickups are expected to carry a PickupObject.
-					PickupObject pickup = (PickupObject)hit.transform.GetComponent(typeof(PickupObject));
+					PickupObject pickup = hit.transform.GetComponent<PickupObject>();
 					messager.statictext = "Objeto: " + pickup.type;
 					messager.ActiveLabelObject();
 				}

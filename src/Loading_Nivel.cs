@@ -100,11 +100,10 @@ public class Loading_Nivel : MonoBehaviour
 			// Enter does nothing until loading finishes. It then restarts enabled audio, unfreezes
 			// time and flags the level; a name not listed here sets no flag, so this screen stays.
 			if (e.keyCode == KeyCode.Return && Event.current.type == EventType.KeyDown) {
-				object[] sources;
-				sources = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource));
-				for (int i = 0, source = sources.Length; i < source; i++) {
-					if ((bool)((AudioSource)sources[i]).enabled) {
-						((AudioSource)sources[i]).Play();
+				AudioSource[] sources = (AudioSource[])UnityEngine.Object.FindObjectsOfType(typeof(AudioSource));
+				for (int i = 0; i < sources.Length; i++) {
+					if (sources[i].enabled) {
+						sources[i].Play();
 					}
 				}
 				Time.timeScale = 1;

@@ -14,10 +14,9 @@ public class LockedThing : MonoBehaviour
     public virtual void OnSignal()
     {
         var anyLock = false;
-        var lockList = locks;
-        for (int i = 0, count = lockList.Length; i < count; ++i)
+        for (int i = 0; i < locks.Length; ++i)
         {
-            var currentLock = lockList[i];
+            var currentLock = locks[i];
             if (currentLock.locked)
                 anyLock = true;
         }

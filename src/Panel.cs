@@ -71,10 +71,10 @@ public class Panel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// id arrives boxed through SendMessage and must be a valid index into objetivos.
+	/// id arrives through SendMessage and must be a valid index into objetivos.
 	/// </summary>
-	public virtual void Objetivo_Cumplido ( object id  ) {
-		objetivos[((int)id)].cumplido = true;
+	public virtual void Objetivo_Cumplido ( int id  ) {
+		objetivos[id].cumplido = true;
 	}
 
 	public virtual void Main ()

@@ -21,12 +21,11 @@ public class ParcheJS : MonoBehaviour
 	public virtual void StopSound ()
 	{
 		Debug.Log("Entro");
-		object[] sources;
-		sources = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource));
+		AudioSource[] sources = (AudioSource[])UnityEngine.Object.FindObjectsOfType(typeof(AudioSource));
 		audio_Source_Component = new UnityScript.Lang.Array(new object[]{ typeof(AudioSource) });
-		for (int i = 0, source = sources.Length; i < source; i++) {
-			if ((bool)((AudioSource)sources[i]).enabled) {
-				((AudioSource)sources[i]).Pause();
+		for (int i = 0; i < sources.Length; i++) {
+			if (sources[i].enabled) {
+				sources[i].Pause();
 				audio_Source_Component.Add(sources[i]);
 			}
 		}

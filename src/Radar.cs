@@ -65,10 +65,10 @@ public class Radar : MonoBehaviour
 		}
 	}
 
-	public void drawBlip(object go, object aTexture, object type)
+	public void drawBlip(GameObject go, Texture texture, string type)
 	{
 		Vector3 centerPos = centerObject.position;
-		Vector3 extPos = ((GameObject)go).transform.position;
+		Vector3 extPos = go.transform.position;
 		float dist = Vector3.Distance(centerPos, extPos);
 		float dx = centerPos.x - extPos.x;
 		float dz = centerPos.z - extPos.z;
@@ -85,17 +85,16 @@ public class Radar : MonoBehaviour
 		{
 			return;
 		}
-		Texture texture = (Texture)aTexture;
-		if (object.Equals(type, "enemy"))
+		if (type == "enemy")
 		{
 			// Sizes are ints, so enemySize / 2 is 2 for a 5px blip.
 			GUI.DrawTexture(new Rect(mapCenter.x + bX - enemySize / 2, mapCenter.y + bY - enemySize / 2, enemySize, enemySize), texture);
 		}
-		else if (object.Equals(type, "objective"))
+		else if (type == "objective")
 		{
 			GUI.DrawTexture(new Rect(mapCenter.x + bX - objectiveSize / 2, mapCenter.y + bY - objectiveSize / 2, objectiveSize, objectiveSize), texture);
 		}
-		else if (object.Equals(type, "supply"))
+		else if (type == "supply")
 		{
 			GUI.DrawTexture(new Rect(mapCenter.x + bX - supplySize / 2, mapCenter.y + bY - supplySize / 2, supplySize, supplySize), texture);
 		}
@@ -159,8 +158,8 @@ public class Radar : MonoBehaviour
 	/// </summary>
 	public void setMapLocation()
 	{
-		// 1920px at 15% gives 28800 / 100 = 288px. The multiply throws on overflow.
-		mapWidth = checked(Screen.width * mapSizePercent) / 100f;
+		// 1920px at 15% gives 28800 / 100 = 288px.
+		mapWidth = Screen.width * mapSizePercent / 100f;
 		mapHeight = mapWidth;
 		if (radarLocation == radarLocationValues.topLeft)
 		{
