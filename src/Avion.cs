@@ -50,9 +50,7 @@ public class Avion : MonoBehaviour {
 			Vector3 pos=this.transform.localPosition;
 			pos.x=49.3738f;
 			this.transform.localPosition=pos;
-			Quaternion rot=this.transform.rotation;
-			rot=Quaternion.Euler(0,180,0);
-			this.transform.rotation=rot;
+			this.transform.rotation=Quaternion.Euler(0,180,0);
 			pos=this.transform.localPosition;
 			pos.z=pos.z - speed*Time.deltaTime;
 			this.transform.localPosition=pos;
@@ -65,9 +63,7 @@ public class Avion : MonoBehaviour {
 			pos=this.transform.localPosition;
 			pos.x=29.3738f;
 			this.transform.localPosition=pos;
-			Quaternion rot=this.transform.rotation;
-			rot=Quaternion.identity;
-			this.transform.rotation=rot;
+			this.transform.rotation=Quaternion.identity;
 			// act makes the next frame restart the cycle clock.
 			count=1;dife=true;act=true;
 		}

@@ -70,7 +70,6 @@ public class Avion2 : MonoBehaviour {
 					    else
 					    {
 						    this.transform.eulerAngles=new Vector3(0,0,0);
-						    this.transform.eulerAngles=new Vector3(0,0,0);
 					    }
 				    }
 			Vector3 pos=this.transform.localPosition;
@@ -109,9 +108,7 @@ public class Avion2 : MonoBehaviour {
 						    Vector3 lpos=this.transform.localPosition;
 						    lpos.x=30.3738f;
 						    this.transform.localPosition=lpos;
-						    Quaternion rot=this.transform.rotation;
-						    rot=Quaternion.Euler(0,180,0);
-						    this.transform.rotation=rot;
+						    this.transform.rotation=Quaternion.Euler(0,180,0);
 						    if(dos)
 						    {
 							    Vector3 wpos=this.transform.position;
@@ -133,9 +130,7 @@ public class Avion2 : MonoBehaviour {
 			pos=this.transform.localPosition;
 			pos.x=49.3738f;
 			this.transform.localPosition=pos;
-			Quaternion rot=this.transform.rotation;
-			rot=Quaternion.identity;
-			this.transform.rotation=rot;
+			this.transform.rotation=Quaternion.identity;
 			Vector3 wpos=this.transform.position;
 			wpos.y=88.71473f;
 			this.transform.position=wpos;

@@ -155,7 +155,6 @@ public class Cargar : MonoBehaviour
 			int pos = 0;
 			string stringRaw = string.Empty;
 			int forI = 0;
-			string st = string.Empty;
 			
 			// Stops on a line exactly equal to "</Datos>", or at the end of a file that lacks it.
 			while(stringRaw != "</Datos>" && !r.EndOfStream)
