@@ -134,9 +134,7 @@ namespace UnityEngine
         public Animation animation => owner.GetComponent<Animation>();
         public ParticleEmitter particleEmitter => owner.GetComponent<ParticleEmitter>();
 
-        public Component GetComponent(Type type) => owner.GetComponent(type);
         public T GetComponent<T>() where T : Component => owner.GetComponent<T>();
-        public Component GetComponent(string type) => owner.GetComponent(type);
 
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
             owner.SendMessage(methodName, value, options);
