@@ -180,10 +180,6 @@ public class Cargar : MonoBehaviour
 				}
 			}
 			
-			// Number of saves, assuming three lines each; a trailing partial group is dropped by
-			// integer division.
-			int cont2 = (datos.length)/3;
-			
 			if(datos.length != 0)
 			{
 				correctedMousePosition = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
@@ -787,22 +783,22 @@ public class Cargar : MonoBehaviour
 					// keep columns aligned.
 					if(i >= range && i <= range+29 && forI < 3 )
 					{
-						string d = string.Empty;
+						string entry = string.Empty;
 						
 						if(forI == 0)
 						{
-							d = (string)datos[i];
+							entry = (string)datos[i];
 
 							// Strips an 8-character opening tag and, below, a 9-character closing
 							// tag, keeping the inner text; a shorter line makes Substring throw.
-							string n = d.Substring(8);
+							string inner = entry.Substring(8);
 							
-							char[] frs = n.ToCharArray();					
+							char[] chars = inner.ToCharArray();					
 				
-							string rt = string.Empty;
+							string label = string.Empty;
 				
-							for(int kf = 0; kf < ((frs.Length) - 9); kf++)
-								rt += frs[kf];
+							for(int j = 0; j < ((chars.Length) - 9); j++)
+								label += chars[j];
 							
 							if(range > 0)
 							{
@@ -811,64 +807,64 @@ public class Cargar : MonoBehaviour
 								// at 175+30*(save row-1), matching the row rectangles. The range>0
 								// branch subtracts range; with range 0 both branches give the same
 								// y.
-								GUI.Label(new Rect(121, (175+10*(i-range)), 190, 20), rt);	
+								GUI.Label(new Rect(121, (175+10*(i-range)), 190, 20), label);	
 							}
 							else
 							{
 								GUI.skin = mySkin;
-								GUI.Label(new Rect(121, (175+10*(i)), 190, 20), rt);	
+								GUI.Label(new Rect(121, (175+10*(i)), 190, 20), label);	
 							}
 						}
 						else if(forI == 1)
 						{
-							d = (string)datos[i];
+							entry = (string)datos[i];
 
 							// The second and third lines use 7-character opening and 8-character
 							// closing tags.
-							string n = d.Substring(7);
+							string inner = entry.Substring(7);
 
-							char[] frs = n.ToCharArray();					
+							char[] chars = inner.ToCharArray();					
 				
-							string rt = string.Empty;
+							string label = string.Empty;
 				
-							for(int kf = 0; kf < ((frs.Length) - 8); kf++)
-								rt +=frs[kf];
+							for(int j = 0; j < ((chars.Length) - 8); j++)
+								label +=chars[j];
 							
 							if(range > 0)
 							{
 								GUI.skin = mySkin;
 								// Subtracting forI as well makes all three lines of one save share
 								// the row's y.
-								GUI.Label(new Rect(351, (175+10*(i-(1+range))), 190, 20), rt);	
+								GUI.Label(new Rect(351, (175+10*(i-(1+range))), 190, 20), label);	
 							}
 							else
 							{
 								GUI.skin = mySkin;
-								GUI.Label(new Rect(351, (175+10*(i-1)), 190, 20), rt);	
+								GUI.Label(new Rect(351, (175+10*(i-1)), 190, 20), label);	
 							}
 						}
 						else if(forI == 2)
 						{
-							d = (string)datos[i];
+							entry = (string)datos[i];
 
-							string n = d.Substring(7);
+							string inner = entry.Substring(7);
 
-							char[] frs = n.ToCharArray();					
+							char[] chars = inner.ToCharArray();					
 				
-							string rt = string.Empty;
+							string label = string.Empty;
 				
-							for(int kf = 0; kf < ((frs.Length) - 8); kf++)
-								rt +=frs[kf];
+							for(int j = 0; j < ((chars.Length) - 8); j++)
+								label +=chars[j];
 							
 							if(range > 0)
 							{
 								GUI.skin = mySkin1;
-								GUI.Label(new Rect(470, (175+10*(i-(2+range))), 190, 20), rt);	
+								GUI.Label(new Rect(470, (175+10*(i-(2+range))), 190, 20), label);	
 							}
 							else
 							{
 								GUI.skin = mySkin1;
-								GUI.Label(new Rect(470, (175+10*(i-2)), 190, 20), rt);	
+								GUI.Label(new Rect(470, (175+10*(i-2)), 190, 20), label);	
 							}
 						}
 						
@@ -947,14 +943,14 @@ public class Cargar : MonoBehaviour
 					{
 						// Reads the save's second line; its inner text, with the 7 and 8 character
 						// tags stripped, names the scene loaded as "Loading_" plus that text.
-						string fx = (string)datos[charge_Level];
-						char[] fxd = fx.Substring(7).ToCharArray();					
-						string rta = string.Empty;
+						string levelEntry = (string)datos[charge_Level];
+						char[] levelChars = levelEntry.Substring(7).ToCharArray();					
+						string levelName = string.Empty;
 			
-						for(int dc = 0; dc < ((fxd.Length) - 8); dc++)
-							rta += fxd[dc];
+						for(int p = 0; p < ((levelChars.Length) - 8); p++)
+							levelName += levelChars[p];
 
-						Application.LoadLevel("Loading_"+rta);
+						Application.LoadLevel("Loading_"+levelName);
 
 						// Restores normal time in case the game was paused with timeScale 0 before
 						// reaching this menu.
